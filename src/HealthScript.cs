@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// TextScript subtype that adds no members of its own.
+/// </summary>
+public class HealthScript : TextScript {
+}

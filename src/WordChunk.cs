@@ -1,0 +1,23 @@
+using UnityEngine;
+using System.Text;
+
+public class WordChunk {
+	
+	protected string originalWord;
+	
+	/// <summary>
+	/// Keeps the word exactly as given; ToString returns it unchanged.
+	/// </summary>
+	protected internal WordChunk(string inputWord)
+	{
+		originalWord = inputWord;
+	}
+	
+	public override string ToString()
+	{
+		StringBuilder directorySB = new StringBuilder();
+		directorySB.Append(originalWord);
+		
+		return directorySB.ToString();
+	}
+}
