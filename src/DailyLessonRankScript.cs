@@ -13,6 +13,6 @@ public class DailyLessonRankScript : MonoBehaviour {
 
     private void init() {
         GetComponent<ScoreHolderScript>().loadLeaderboardScores(
-            "LEADERBOARD_ID_PLACEHOLDER");
+            "rank_0");
     }
 }

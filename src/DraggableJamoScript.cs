@@ -33,13 +33,13 @@ public class DraggableJamoScript : DraggableTextObjectScript {
 
 		// Each syllable position gets its own sprite; any other kind keeps the prefab sprite.
 		switch(sungKind){
-		case GlobalData.CONSONANT_CHO:
+		case WordScene1Main.SUNG_CHO:
 			GetComponentInChildren<SpriteRenderer> ().sprite=spriteCho;
 			break;
-		case GlobalData.CONSONANT_JUNG:
+		case WordScene1Main.SUNG_JUNG:
 			GetComponentInChildren<SpriteRenderer> ().sprite=spriteJung;
 			break;
-		case GlobalData.CONSONANT_JONG:
+		case WordScene1Main.SUNG_JONG:
 			GetComponentInChildren<SpriteRenderer> ().sprite=spriteJong;
 			break;
 		}

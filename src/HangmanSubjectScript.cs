@@ -272,12 +272,12 @@ public class HangmanSubjectScript : MonoBehaviour
 
                                     switch (shape)
                                     {
-                                        case JamoMatching.SHAPE_BELOW:
+                                        case JamoMatching.SHAPE_MOUM_HORIZONTAL:
                                             go = instance.createTextBox(midbelow, SIZE_NORMAL);
                                             j_below_extended++;
                                             break;
 
-                                        case JamoMatching.SHAPE_RIGHT:
+                                        case JamoMatching.SHAPE_MOUM_VERTICAL:
                                             // Each RIGHT vowel already placed pushes the next one
                                             // 0.2 further right. For example, the second one lands
                                             // at JAMO_GAP + 0.2.
@@ -306,12 +306,12 @@ public class HangmanSubjectScript : MonoBehaviour
 
                                     switch (shape)
                                     {
-                                        case JamoMatching.SHAPE_BELOW:
+                                        case JamoMatching.SHAPE_MOUM_HORIZONTAL:
                                             go = instance.createTextBox(midbelow, SIZE_NORMAL);
                                             j_below_extended++;
                                             break;
 
-                                        case JamoMatching.SHAPE_RIGHT:
+                                        case JamoMatching.SHAPE_MOUM_VERTICAL:
                                             go = instance.createTextBox(bottom + new Vector3(j_bottom * POSITION_ADJUSTMENT, 0), SIZE_NORMAL);
                                             j_bottom++;
                                             break;
@@ -337,12 +337,12 @@ public class HangmanSubjectScript : MonoBehaviour
 
                                     switch (shape)
                                     {
-                                        case JamoMatching.SHAPE_BELOW:
+                                        case JamoMatching.SHAPE_MOUM_HORIZONTAL:
                                             go = instance.createTextBox(midbelow, SIZE_NORMAL);
                                             j_below_extended++;
                                             break;
 
-                                        case JamoMatching.SHAPE_RIGHT:
+                                        case JamoMatching.SHAPE_MOUM_VERTICAL:
                                             go = instance.createTextBox(bottom + new Vector3(j_bottom * POSITION_ADJUSTMENT, 0), SIZE_NORMAL);
                                             j_bottom++;
                                             break;

@@ -76,7 +76,7 @@ public class HangmanTesterScript : GameMainScript
 
     protected override void init()
     {
-        gameKind = GameKind.EGameKind.HANGMAN;
+        gameKind = GAME_KIND_HANGMAN;
         base.init();
 
         numberOfRemovedJamo = 0;

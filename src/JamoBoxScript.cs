@@ -32,7 +32,7 @@ public class JamoBoxScript : TextBox
 
                 break;
 
-            case JamoMatching.SHAPE_BELOW:
+            case JamoMatching.SHAPE_MOUM_HORIZONTAL:
                 Vector2 vectorBelow = getChildImage().localScale;
                 vectorBelow.y *= MOUM_SCALE;
                 getChildImage().localScale = vectorBelow;
@@ -42,7 +42,7 @@ public class JamoBoxScript : TextBox
 
                 break;
 
-            case JamoMatching.SHAPE_RIGHT:
+            case JamoMatching.SHAPE_MOUM_VERTICAL:
                 Vector2 vectorRight = getChildImage().localScale;
                 vectorRight.x *= MOUM_SCALE;
                 getChildImage().localScale = vectorRight;

@@ -6,6 +6,10 @@ using UnityEngine;
 
 public class JamoStudyController : MainScript {
 
+    public const int STUDY_KIND_CONSONANT = 0;
+    public const int STUDY_KIND_VOWEL = 1;
+    public const int STUDY_KIND_PATCHIM = 2;
+
     private const int NUMBER_OF_WRITINGS = 5;
     
     private const int STATE_STUDY_BASIC = 0;
@@ -32,24 +36,24 @@ public class JamoStudyController : MainScript {
 	/// only outside correct play.
 	/// </summary>
 	protected override void init () {
-        gameKind = HANGUL_STUDY;
+        gameKind = GAME_KIND_STUDY_JAMO;
 
         WorldData worldData = WorldData.getInstance();
         if (worldData.IsCorrectPlay)
         {
-            currentStage = worldData.getCurrentStageForType(CONSTANTS.TYPE_JAUM);
+            currentStage = worldData.getCurrentStageForType(Stage.TYPE_JAUM);
         }
         else {
             switch (studyKindForTest)
             {
                 case 0:
-                    currentStage = worldData.getCurrentStageForType(CONSTANTS.TYPE_JAUM);
+                    currentStage = worldData.getCurrentStageForType(Stage.TYPE_JAUM);
                     break;
                 case 1:
-                    currentStage = worldData.getCurrentStageForType(CONSTANTS.TYPE_MOUM);
+                    currentStage = worldData.getCurrentStageForType(Stage.TYPE_MOUM);
                     break;
                 case 2:
-                    currentStage = worldData.getCurrentStageForType(CONSTANTS.TYPE_BATCHIM);
+                    currentStage = worldData.getCurrentStageForType(Stage.TYPE_BATCHIM);
                     break;
             }
         }

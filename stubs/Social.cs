@@ -1,0 +1,61 @@
+// Stand-in for the leaderboard server behind UnityEngine.Social: scores kept in memory per leaderboard id,
+// one per user (the best reported), given back best first with ranks 1..n.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public interface IScore
+    {
+        long value { get; }
+        int rank { get; }
+        string userID { get; }
+        string leaderboardID { get; }
+    }
+
+    public interface ILocalUser
+    {
+        string id { get; }
+        string userName { get; }
+    }
+
+    public static class Social
+    {
+        class Score : IScore
+        {
+            public long value { get; set; }
+            public int rank { get; set; }
+            public string userID { get; set; }
+            public string leaderboardID { get; set; }
+        }
+
+        class LocalUser : ILocalUser
+        {
+            public string id { get { return "local"; } }
+            public string userName { get { return "Player"; } }
+        }
+
+        static readonly Dictionary<string, Dictionary<string, long>> boards = new Dictionary<string, Dictionary<string, long>>();
+
+        public static ILocalUser localUser { get; } = new LocalUser();
+
+        public static void ReportScore(long score, string board, Action<bool> callback)
+        {
+            if (!boards.TryGetValue(board, out var scores)) boards[board] = scores = new Dictionary<string, long>();
+            if (!scores.TryGetValue(localUser.id, out long best) || score > best) scores[localUser.id] = score;
+            if (callback != null) callback(true);
+        }
+
+        public static void LoadScores(string board, Action<IScore[]> callback)
+        {
+            var list = new List<IScore>();
+            if (boards.TryGetValue(board, out var scores))
+                foreach (var entry in scores) list.Add(new Score { value = entry.Value, userID = entry.Key, leaderboardID = board });
+            list.Sort((a, b) => b.value.CompareTo(a.value));
+            for (int i = 0; i < list.Count; i++) ((Score)list[i]).rank = i + 1;
+            callback(list.ToArray());
+        }
+
+        internal static void Clear() { boards.Clear(); }
+    }
+}
