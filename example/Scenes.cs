@@ -25,7 +25,8 @@ public static class Scenes
         Type builder = Type.GetType(Names[number] + "Scene");
         if (builder == null)
         {
-            throw new InvalidOperationException("scene " + Names[number] + " is not built here");
+            Console.Error.WriteLine("scene " + Names[number] + " is not built here yet");
+            return;
         }
         ((Action)Delegate.CreateDelegate(typeof(Action), builder.GetMethod("Build")))();
     }
