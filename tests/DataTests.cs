@@ -7,6 +7,7 @@ public class DataTests
     public DataTests()
     {
         TestWorld.Reset();
+        JamoMatching.init(UnityEngine.Resources.Load<UnityEngine.TextAsset>("HangulTable"));
     }
 
     static string Originals(char syllable)

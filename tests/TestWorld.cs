@@ -4,8 +4,7 @@ using UnityEngine;
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// A fresh run for each test: a new engine and the game's static state as at program start, with
-/// the Hangul table loaded as the main menu loads it.
+/// A fresh run for each test: a new engine and the game's static state as at program start.
 /// </summary>
 static class TestWorld
 {
@@ -16,7 +15,7 @@ static class TestWorld
         SetStatic(typeof(WorldData), "instance", null);
         SetStatic(typeof(UserDataScript), "userData", null);
         SetStatic(typeof(GameMainScript), "isRank", false);
-        JamoMatching.init(Resources.Load<TextAsset>("HangulTable"));
+        SetStatic(typeof(JamoMatching), "matchings", null);
     }
 
     static void SetStatic(System.Type type, string field, object value)
