@@ -39,8 +39,14 @@ namespace UnityEngine
 
         public static ILocalUser localUser { get; } = new LocalUser();
 
+        /// <summary>A report to no board fails.</summary>
         public static void ReportScore(long score, string board, Action<bool> callback)
         {
+            if (board == null)
+            {
+                if (callback != null) callback(false);
+                return;
+            }
             if (!boards.TryGetValue(board, out var scores)) boards[board] = scores = new Dictionary<string, long>();
             if (!scores.TryGetValue(localUser.id, out long best) || score > best) scores[localUser.id] = score;
             if (callback != null) callback(true);
