@@ -18,6 +18,7 @@ public class WorldData
     private List<Stage> stages = new List<Stage>();
 
     private bool isCorrectPlay = false;
+    private bool isStageChosen = false;
     private int currentGameMap = 0;
     private int currentStageNumberInGameMap = 0;
 
@@ -92,6 +93,7 @@ public class WorldData
     /// </summary>
     public void setCurrentGameMap(int gameMapId)
     {
+        isStageChosen = true;
         if (gameMapId != currentGameMap)
         {
             currentGameMap = gameMapId;
@@ -106,6 +108,7 @@ public class WorldData
 
     public void setCurrentStage(int stageNumberInGameMap)
     {
+        isStageChosen = true;
         currentStageNumberInGameMap = stageNumberInGameMap;
     }
 
@@ -120,13 +123,15 @@ public class WorldData
     }
 
     /// <summary>
-    /// In a real run the current stage, whatever its type. A scene tried on its own has no current
-    /// stage, so it gets the first stage of the type it plays, which then becomes the current one.
+    /// The current stage, whatever its type. A scene tried on its own has no current stage until a
+    /// map or stage is chosen, so it gets the first stage of the type it plays, which then becomes
+    /// the current one.
     /// </summary>
     public Stage getCurrentStageForType(int stageType)
     {
-        if (!isCorrectPlay)
+        if (!isCorrectPlay && !isStageChosen)
         {
+            isStageChosen = true;
             foreach (GameMap gameMap in gameMaps)
             {
                 int stageNumber = gameMap.Stages.FindIndex(stage => stage.StageType == stageType);

@@ -76,9 +76,9 @@ public class DataTests
         Assert.Equal("ㅏ", vowels.Studies[0].getKorean());
         Assert.Equal(2, worldData.getCurrentKoreanStudyStageNumber());
 
-        Stage game = worldData.getCurrentStageForType(Stage.DEFAULT);
-        Assert.True(game.isGame());
-        Assert.Equal(game.Studies, worldData.getStudiesForWordGame());
+        Assert.Equal(vowels, worldData.getCurrentStageForType(Stage.DEFAULT));
+        worldData.setCurrentStage(6);
+        Assert.True(worldData.getCurrentStageForType(Stage.TYPE_JAUM).isGame());
     }
 
     [Fact]
