@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class HangmanFloorScript : TextNonDirectionPressButton {
 
-    private const string ON_MOVE = "onMove";
+    private const string ON_MOVE = "onMoveTo";
 
     private const float TICK_FULL = 1f;
     private const float ONE_TICK = 0.12f;

@@ -18,9 +18,9 @@ public class HangmanKeyScript : TextNonDirectionPressButton {
 
     public void setColorGray(bool isGray) {
         if (isGray) {
-            GetComponentInChildren<SpriteRenderer> ().color = Color.gray;
+            GetComponentsInChildren<SpriteRenderer> (true)[0].color = Color.gray;
         } else {
-            GetComponentInChildren<SpriteRenderer>().color = Color.white;
+            GetComponentsInChildren<SpriteRenderer>(true)[0].color = Color.white;
         }
     }
 
