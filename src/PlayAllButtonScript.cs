@@ -46,7 +46,7 @@ public class PlayAllButtonScript : TextNonDirectionPressButton
     {
         isPlayingAll = false;
         GetComponent<SpriteRenderer>().sprite = playAllIcon;
-        GetComponentInChildren<TextMesh>().text = "Play ALl";
+        GetComponentInChildren<TextMesh>().text = "Play All";
     }
 
     public void setPlaying()
