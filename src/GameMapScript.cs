@@ -5,8 +5,8 @@ using System.Collections.Generic;
 /// Stage map of the current game map (scene 1): lays the map's stages out up a scrolling map,
 /// walks the player to a pressed stage and opens the stage pop-up there, then starts the stage.
 /// The scene hands it:
-/// - map: a direct child of this object, scrolled by mapScroller; the stages are made under it,
-///   and the player sits under it too, so that it scrolls with the stages.
+/// - map: a direct child of this object, scrolled by mapScroller; the stages are made under it
+///   (named Stage1, Stage2, ...), and the player sits under it too, so that it scrolls with them.
 /// - mapScroller: a MapVerticalScrollButton whose collider lies behind the stages.
 /// - stagePrefab: a GameMapStage prefab (with a collider and a TextMesh for the title) whose
 ///   children are, in order: path, star (three star children), image (SpriteRenderer) and lock
@@ -71,6 +71,7 @@ public class GameMapScript : MainScript
         for (int i = 0; i < gameMap.Stages.Count; i++)
         {
             GameObject stageObject = (GameObject)Instantiate(stagePrefab);
+            stageObject.name = "Stage" + (i + 1);
             stageObject.transform.SetParent(map.transform);
             stageObject.transform.localPosition = new Vector3(i % 2 == 0 ? -STAGE_X : STAGE_X, getStageY(i), 0);
 
