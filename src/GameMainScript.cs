@@ -187,6 +187,7 @@ public abstract class GameMainScript : MainScript {
 	{
 		if(isRank)
 		{
+			isFinished = true;
 			// Ranked score leaves out the time bonus: 500 normal plus 300 combo at x2 gives 1600.
 			UserDataScript.getUserData().onRankFinish();
 
@@ -221,6 +222,7 @@ public abstract class GameMainScript : MainScript {
 
 	protected void onLose()
 	{
+		isFinished = true;
 		playLoseSound();
 
 		// Ranked runs submit their score on a loss too, using the same formula as a clear.

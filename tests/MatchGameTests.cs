@@ -97,6 +97,9 @@ public class MatchGameTests
         Social.LoadScores("rank_6", scores => onBoard = new JALVETRAScore(scores[0].value, scores[0].rank).Score);
         Assert.Equal(37800, onBoard);
         Assert.DoesNotContain(WorldData.getInstance().getDailyStages(), stage => UserDataScript.getUserData().isStageCleared(stage.StageId));
+        Play.Do("wait 70");
+        Assert.Equal(UserDataScript.MAX_HEART - 1, UserDataScript.getUserData().getNumberOfHeart());
+        Assert.DoesNotContain("sound Lose", Play.Screen());
         Play.Do("tap RankButton");
         Assert.Equal(9, Application.loadedLevel);
     }

@@ -15,6 +15,8 @@ static class TestWorld
         SetStatic(typeof(WorldData), "instance", null);
         SetStatic(typeof(UserDataScript), "userData", null);
         SetStatic(typeof(GameMainScript), "isRank", false);
+        SetStatic(typeof(GameMainScript), "currentLeaderboardId", null);
+        SceneChangeButton.hasRetried = false;
         SetStatic(typeof(JamoMatching), "matchings", null);
     }
 
