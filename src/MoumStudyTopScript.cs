@@ -10,6 +10,7 @@ public class MoumStudyTopScript : MonoBehaviour {
 	void Start () {
         // Needs the controller's stage to be set by its init before this Start runs.
         title.text = controller.getCurrentTitle();
+        moumList.setMoumList(string.Concat(controller.getCurrentJamoStrings().ToArray()));
 	}
 	
 	// Update is called once per frame

@@ -1,0 +1,255 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class JamoStudyTests
+{
+    /// <summary>
+    /// Starts the lesson of a Hangul map stage as the stage map starts it.
+    /// </summary>
+    static void StartStage(int stage)
+    {
+        TestWorld.Reset();
+        WorldData worldData = WorldData.getInstance();
+        worldData.setCorrectPlay();
+        worldData.setCurrentGameMap(0);
+        worldData.setCurrentStage(stage);
+        Runner.Start("JamoStudy");
+    }
+
+    static void StartByName(int studyKind)
+    {
+        JamoStudyScene.StudyKindForTest = studyKind;
+        Play.Start("JamoStudy");
+    }
+
+    static List<Match> Lines(string screen, string kind, string name)
+    {
+        string pattern = kind + " \"" + Regex.Escape(name) + "\" \\((\\S+), (\\S+)\\): (.*)";
+        return Regex.Matches(screen, pattern).Cast<Match>().ToList();
+    }
+
+    static string Text(string screen, string name)
+    {
+        List<Match> lines = Lines(screen, "text", name);
+        return lines.Count == 0 ? null : lines[0].Groups[3].Value;
+    }
+
+    static Vector2 Where(Match line)
+    {
+        return new Vector2(float.Parse(line.Groups[1].Value, CultureInfo.InvariantCulture), float.Parse(line.Groups[2].Value, CultureInfo.InvariantCulture));
+    }
+
+    static string Texts(string screen, string name = "LetterButtonText")
+    {
+        return string.Concat(Lines(screen, "text", name).Select(line => line.Groups[3].Value));
+    }
+
+    static void TapLetter(string letter)
+    {
+        Match box = Lines(Play.Screen(), "text", "LetterButtonText").First(line => line.Groups[3].Value == letter);
+        Vector2 point = Where(box);
+        Play.Do("tap " + point.x.ToString(CultureInfo.InvariantCulture) + " " + point.y.ToString(CultureInfo.InvariantCulture));
+    }
+
+    static float Filled()
+    {
+        string screen = Play.Screen();
+        return float.Parse(Regex.Match(screen, "bar \\(\\S+, \\S+, (\\S+), \\S+\\): FullBar").Groups[1].Value, CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// Hears every letter with Next, then opens the tracing.
+    /// </summary>
+    static void OpenTracing()
+    {
+        while (Text(Play.Screen(), "Writing label") == null)
+        {
+            Play.Do("tap LessonNext");
+        }
+        Play.Do("tap Writing");
+    }
+
+    /// <summary>
+    /// The dots of the stroke to trace, as shown.
+    /// </summary>
+    static List<Vector2> Dots()
+    {
+        return Lines(Play.Screen(), "sprite", "Dot").Select(Where).ToList();
+    }
+
+    /// <summary>
+    /// Drags through the dots of the stroke shown, in steps of at most 0.2, and lifts.
+    /// </summary>
+    static void Trace()
+    {
+        List<Vector2> dots = Dots();
+        Host.Press(dots[0]);
+        for (int i = 1; i < dots.Count; i++)
+        {
+            int steps = (int)Math.Ceiling((dots[i] - dots[i - 1]).magnitude / 0.2f);
+            for (int step = 1; step <= steps; step++)
+            {
+                Host.Move(dots[i - 1] + (dots[i] - dots[i - 1]) * ((float)step / steps));
+            }
+        }
+        Host.Release(dots[dots.Count - 1]);
+        Host.Run(0.1f);
+    }
+
+    static void TraceLetter()
+    {
+        while (Dots().Count > 0)
+        {
+            Trace();
+        }
+    }
+
+    [Fact]
+    public void ConsonantLessonPagesItsLettersAndOpensWritingOnceAllAreHeard()
+    {
+        StartStage(0);
+        string screen = Play.Screen();
+        Assert.Equal("자음", Text(screen, "LessonTitle"));
+        Assert.Equal("ㄱㄴㄷㄹㅁ", Texts(screen));
+        Assert.Equal("ㄱ", Text(screen, "CurrentLetterText"));
+        Assert.Equal("[g]", Text(screen, "PronunciationText"));
+        Assert.Null(Text(screen, "LetterPartsText"));
+        Assert.Contains("sound Audio/Studies/1\n", screen);
+
+        TapLetter("ㄷ");
+        Play.Do("tap LessonNext", "tap LessonNext", "tap LessonNext");
+        screen = Play.Screen();
+        Assert.Equal("ㅂㅅ", Texts(screen));
+        Assert.Equal("ㅂ", Text(screen, "CurrentLetterText"));
+        Assert.Equal("[b]", Text(screen, "PronunciationText"));
+        Assert.Contains("sound Audio/Studies/6\n", screen);
+
+        Play.Do("tap LessonNext", "tap LessonNext");
+        Assert.Equal("ㄱㄴㄷㄹㅁ", Texts(Play.Screen()));
+        Assert.Null(Text(Play.Screen(), "Writing label"));
+        TapLetter("ㄴ");
+        Play.Do("tap Writing");
+        screen = Play.Screen();
+        Assert.Equal("ㄱ", Text(screen, "Jamo ㄱ"));
+        Assert.Equal("1/7", Text(screen, "PageNumber"));
+        Assert.Null(Text(screen, "LessonTitle"));
+    }
+
+    [Fact]
+    public void VowelLessonTriedByNameShowsPartsAndPronunciation()
+    {
+        StartByName(JamoStudyController.STUDY_KIND_VOWEL);
+        TapLetter("ㅓ");
+        string screen = Play.Screen();
+        Assert.Equal("모음", Text(screen, "LessonTitle"));
+        Assert.Equal("ㅏㅑㅓㅕㅗ", Texts(screen));
+        Assert.Equal("ㅓ", Text(screen, "CurrentLetterText"));
+        Assert.Equal("\u110B\u1165", Text(screen, "LetterPartsText"));
+        Assert.Equal("[eo]", Text(screen, "PronunciationText"));
+        Assert.Contains("sound Audio/Studies/17\n", screen);
+    }
+
+    [Fact]
+    public void PatchimLessonTeachesTheNextStageWordsAndTracesItsConsonants()
+    {
+        StartStage(4);
+        string screen = Play.Screen();
+        Assert.Equal("받침", Text(screen, "LessonTitle"));
+        Assert.Equal("책눈말밤밥", Texts(screen));
+        Assert.Equal("\u110E\u1162\u11A8", Text(screen, "LetterPartsText"));
+        Assert.Equal("[chaek]", Text(screen, "PronunciationText"));
+        Assert.Contains("sound Audio/Studies/25\n", screen);
+        Assert.Equal("ㄱㄴㄹㅁㅂㅇ", Texts(screen, "LetterRowBoxText"));
+        Assert.Equal("JaumBox", Lines(screen, "sprite", "LetterRowBoxImage")[0].Groups[3].Value);
+        Assert.NotNull(Text(screen, "LectureText5"));
+
+        OpenTracing();
+        Assert.Equal("1/6", Text(Play.Screen(), "PageNumber"));
+        TraceLetter();
+        Play.Do("tap WritingNext");
+        TraceLetter();
+        Play.Do("tap WritingNext");
+        Assert.Equal("ㄹ", Text(Play.Screen(), "Jamo ㄹ"));
+    }
+
+    [Fact]
+    public void TracingEatsTheStrokesInOrderAndShowsNextWhenTheLetterIsDone()
+    {
+        StartByName(JamoStudyController.STUDY_KIND_VOWEL);
+        OpenTracing();
+        Assert.Equal("ㅏ", Text(Play.Screen(), "Jamo ㅏ"));
+        Trace();
+        float firstStroke = Filled();
+        Assert.True(firstStroke > 0);
+        Assert.Null(Text(Play.Screen(), "WritingNext label"));
+
+        Trace();
+        string screen = Play.Screen();
+        Assert.True(Filled() > firstStroke);
+        Assert.Contains("sound Strawberry\n", screen);
+        Assert.Empty(Dots());
+        Play.Do("tap WritingNext");
+        Assert.Equal("ㅑ", Text(Play.Screen(), "Jamo ㅑ"));
+        Assert.Equal("2/5", Text(Play.Screen(), "PageNumber"));
+    }
+
+    [Fact]
+    public void LiftingEarlyPutsTheStrokeBack()
+    {
+        StartByName(JamoStudyController.STUDY_KIND_VOWEL);
+        OpenTracing();
+        Trace();
+        float firstStroke = Filled();
+        List<Vector2> dots = Dots();
+        Host.Press(dots[0]);
+        Host.Run(0.1f);
+        Assert.Single(Dots());
+        Assert.True(Filled() > firstStroke);
+
+        Host.Release(dots[0]);
+        Host.Run(0.1f);
+        Assert.Equal(2, Dots().Count);
+        Assert.Equal(firstStroke, Filled());
+    }
+
+    [Fact]
+    public void LastLetterClearsTheStageAndOpensTheNext()
+    {
+        StartStage(2);
+        OpenTracing();
+        for (int letter = 1; letter < 5; letter++)
+        {
+            TraceLetter();
+            Play.Do("tap WritingNext");
+        }
+        Assert.Null(Text(Play.Screen(), "FinishTitleText"));
+        Assert.False(UserDataScript.getUserData().isStageOpen(0, 3));
+        TraceLetter();
+        Assert.Equal("Clear", Text(Play.Screen(), "FinishTitleText"));
+        Assert.True(UserDataScript.getUserData().isStageOpen(0, 3));
+        Assert.False(UserDataScript.getUserData().isStageOpen(0, 4));
+
+        Play.Do("tap FinishButton");
+        Assert.Equal(1, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void PreviousFromTheFirstLetterGoesBackToListenAndRepeat()
+    {
+        StartByName(JamoStudyController.STUDY_KIND_VOWEL);
+        OpenTracing();
+        Play.Do("tap WritingPrevious");
+        string screen = Play.Screen();
+        Assert.Null(Text(screen, "Jamo ㅏ"));
+        Assert.Equal("모음", Text(screen, "RepeatTitle"));
+        Assert.Equal("ㅏㅑㅓㅕㅗ", Texts(screen, "RepeatLetterText"));
+
+        Play.Do("tap GoWriting");
+        Assert.Equal("1/5", Text(Play.Screen(), "PageNumber"));
+    }
+}
