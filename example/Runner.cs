@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Loads scenes through the scene table and turns the example's commands into frames and mouse
-/// input: "tap NAME", "tap X Y", "drag X1 Y1 X2 Y2", "wait S" and "show".
+/// input: "tap NAME", "tap X Y", "drag X1 Y1 X2 Y2 [X3 Y3 ...]", "wait S" and "show".
 /// </summary>
 public static class Runner
 {
@@ -54,7 +54,12 @@ public static class Runner
                 Tap(Host.TapPoint(target));
                 return "";
             case "drag":
-                Drag(new Vector2(Number(words[1]), Number(words[2])), new Vector2(Number(words[3]), Number(words[4])));
+                Vector2[] points = new Vector2[(words.Length - 1) / 2];
+                for (int i = 0; i < points.Length; i++)
+                {
+                    points[i] = new Vector2(Number(words[1 + 2 * i]), Number(words[2 + 2 * i]));
+                }
+                Drag(points);
                 return "";
             case "wait":
                 Host.Run(Number(words[1]));
@@ -73,16 +78,24 @@ public static class Runner
         Host.Run(SETTLE_SECONDS);
     }
 
-    static void Drag(Vector2 from, Vector2 to)
+    /// <summary>
+    /// Presses at the first point, moves through the others in steps of DRAG_STEP and releases at
+    /// the last.
+    /// </summary>
+    static void Drag(Vector2[] points)
     {
-        Host.Press(from);
-        float length = (to - from).magnitude;
-        for (float moved = DRAG_STEP; moved < length; moved += DRAG_STEP)
+        Host.Press(points[0]);
+        for (int i = 1; i < points.Length; i++)
         {
-            Host.Move(from + (to - from).normalized * moved);
+            Vector2 from = points[i - 1], to = points[i];
+            float length = (to - from).magnitude;
+            for (float moved = DRAG_STEP; moved < length; moved += DRAG_STEP)
+            {
+                Host.Move(from + (to - from).normalized * moved);
+            }
+            Host.Move(to);
         }
-        Host.Move(to);
-        Host.Release(to);
+        Host.Release(points[points.Length - 1]);
         Host.Run(SETTLE_SECONDS);
     }
 
