@@ -100,8 +100,9 @@ public class MatchGameTests
         Play.Do("wait 70");
         Assert.Equal(UserDataScript.MAX_HEART - 1, UserDataScript.getUserData().getNumberOfHeart());
         Assert.DoesNotContain("sound Lose", Play.Screen());
-        Play.Do("tap RankButton");
+        Play.Do("tap RankButton", "tap Board MatchGame 1");
         Assert.Equal(9, Application.loadedLevel);
+        Assert.Equal("37800", Text(Play.Screen(), "Score1"));
     }
 
     [Fact]
