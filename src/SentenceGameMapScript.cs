@@ -135,8 +135,8 @@ public class SentenceGameMapScript : GameMainScript
 
     private void onTimePassed()
     {
-        finishText.GetComponentInChildren<TextMesh>().text = "You lose";
         finishText.SetActive(true);
+        finishText.GetComponentInChildren<TextMesh>().text = "You lose";
     }
 
     private void onFloatingBlockUnHit(SentenceKoreanCharacter koreanCharacter)
