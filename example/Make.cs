@@ -59,12 +59,15 @@ public static class Make
 
     /// <summary>
     /// A tappable object: the script, a box collider of the given size and, with a label, a text
-    /// child that the button scripts find with GetComponentInChildren.
+    /// child that the button scripts find with GetComponentInChildren. The collider is a trigger:
+    /// a button is tapped, not run into.
     /// </summary>
     public static T Button<T>(string name, GameObject parent, float x, float y, float width, float height, string label = null) where T : Component
     {
         GameObject made = Object(name, parent, x, y);
-        made.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
+        BoxCollider2D box = made.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(width, height);
+        box.isTrigger = true;
         T button = made.AddComponent<T>();
         if (label != null)
         {

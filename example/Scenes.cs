@@ -23,11 +23,6 @@ public static class Scenes
     public static void Build(int number)
     {
         Type builder = Type.GetType(Names[number] + "Scene");
-        if (builder == null)
-        {
-            Console.Error.WriteLine("scene " + Names[number] + " is not built here yet");
-            return;
-        }
         ((Action)Delegate.CreateDelegate(typeof(Action), builder.GetMethod("Build")))();
     }
 }

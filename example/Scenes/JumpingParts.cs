@@ -45,22 +45,6 @@ public static class JumpingParts
         hitBox.isTrigger = true;
     }
 
-    /// <summary>
-    /// The game's pop-ups are tapped, not run into: their colliders are triggers, so that when one
-    /// opens it does not push the player and the floating things away.
-    /// </summary>
-    public static void PopUpsAsTriggers(GameMainScript game)
-    {
-        foreach (Collider2D collider in game.finishPopUp.GetComponentsInChildren<Collider2D>(true))
-        {
-            collider.isTrigger = true;
-        }
-        foreach (Collider2D collider in game.rankFinishPopUp.GetComponentsInChildren<Collider2D>(true))
-        {
-            collider.isTrigger = true;
-        }
-    }
-
     public static void Controls(GameObject parent, PangPlayerScript player)
     {
         LeftButtonScript left = Make.Button<LeftButtonScript>("Left", parent, -7.5f, -4.4f, 1.5f, 1f, "<");

@@ -14,7 +14,6 @@ public static class WordGameScene
         JumpingParts.Solid("Ceiling", main, 0, 5.5f, 18f, 1f, GameInfo.TAG_WORD_GAME_WALL_HORIZONTAL, true);
         InvisibleWall(main);
         JumpingParts.Jumper(game.player);
-        JumpingParts.PopUpsAsTriggers(game);
         JumpingParts.Controls(main, game.player);
         game.wordBoxObject = WordBox();
     }
