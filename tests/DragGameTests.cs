@@ -23,12 +23,6 @@ public class DragGameTests
         Runner.Start("DragGame");
     }
 
-    static string Text(string screen, string name)
-    {
-        Match found = Regex.Match(screen, "text \"" + name + "\" \\([^)]*\\): (.*)\n");
-        return found.Success ? found.Groups[1].Value : null;
-    }
-
     static Vector2 Where(string screen, string pattern)
     {
         Match found = Regex.Match(screen, pattern);
@@ -86,16 +80,16 @@ public class DragGameTests
     public void WordsBuiltByDraggingScoreAndTheLastWinsTheGame()
     {
         StartStage();
-        Assert.Equal("1/5", Text(Play.Screen(), "Page"));
+        Assert.Equal("1/5", Play.Text(Play.Screen(), "Page"));
         BuildWord();
         string screen = Play.Screen();
-        Assert.Equal("100", Text(screen, "Point"));
-        Assert.Equal("2/5", Text(screen, "Page"));
+        Assert.Equal("100", Play.Text(screen, "Point"));
+        Assert.Equal("2/5", Play.Text(screen, "Page"));
         for (int word = 1; word < 5; word++)
         {
             BuildWord();
         }
-        Assert.Equal("Win", Text(Play.Screen(), "FinishTitleText"));
+        Assert.Equal("Win", Play.Text(Play.Screen(), "FinishTitleText"));
     }
 
     [Fact]
@@ -105,12 +99,12 @@ public class DragGameTests
         Win();
         string screen = Play.Screen();
         int timePoint = (int)Host.Find("Timer").GetComponent<TimerScript>().getLastTime() * 100;
-        Assert.Equal("500", Text(screen, "NormalPointText"));
-        Assert.Equal("1000", Text(screen, "ComboPointText"));
-        Assert.Equal(timePoint.ToString(), Text(screen, "TimePointText"));
-        Assert.Equal((1500 + timePoint).ToString(), Text(screen, "TotalPointText"));
+        Assert.Equal("500", Play.Text(screen, "NormalPointText"));
+        Assert.Equal("1000", Play.Text(screen, "ComboPointText"));
+        Assert.Equal(timePoint.ToString(), Play.Text(screen, "TimePointText"));
+        Assert.Equal((1500 + timePoint).ToString(), Play.Text(screen, "TotalPointText"));
         Assert.Contains("sprite \"Star3\"", screen);
-        Assert.Equal("Next", Text(screen, "FinishButton label"));
+        Assert.Equal("Next", Play.Text(screen, "FinishButton label"));
         UserDataScript user = UserDataScript.getUserData();
         Assert.Equal(3, user.getStar(6));
         Assert.True(user.isStageOpen(0, 7));
@@ -125,22 +119,22 @@ public class DragGameTests
         UserDataScript user = UserDataScript.getUserData();
         Play.Do("wait 181");
         string screen = Play.Screen();
-        Assert.Equal("Lose", Text(screen, "FinishTitleText"));
-        Assert.Equal("Retry", Text(screen, "FinishButton label"));
+        Assert.Equal("Lose", Play.Text(screen, "FinishTitleText"));
+        Assert.Equal("Retry", Play.Text(screen, "FinishButton label"));
         Assert.False(user.isStageCleared(6));
         Assert.False(user.isStageOpen(0, 7));
         Play.Do("tap FinishButton");
         Assert.Equal(8, Application.loadedLevel);
         Assert.True(SceneChangeButton.hasRetried);
         Assert.Equal(UserDataScript.MAX_HEART - 1, user.getNumberOfHeart());
-        Assert.Equal("1/5", Text(Play.Screen(), "Page"));
+        Assert.Equal("1/5", Play.Text(Play.Screen(), "Page"));
 
         while (user.canPlayGame())
         {
             user.onStartStage();
         }
         Play.Do("wait 181");
-        Assert.Equal("Next", Text(Play.Screen(), "FinishButton label"));
+        Assert.Equal("Next", Play.Text(Play.Screen(), "FinishButton label"));
         Play.Do("tap FinishButton");
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(0, user.getNumberOfHeart());
@@ -162,11 +156,11 @@ public class DragGameTests
         Play.Start("DragGame");
         BuildWord();
         string screen = Play.Screen();
-        Assert.Equal("100", Text(screen, "Point"));
+        Assert.Equal("100", Play.Text(screen, "Point"));
         Assert.DoesNotContain("\"Digit\"", screen);
         BuildWord();
         screen = Play.Screen();
-        Assert.Equal("300", Text(screen, "Point"));
+        Assert.Equal("300", Play.Text(screen, "Point"));
         Assert.Contains("sprite \"Digit\" (0, 2.1): Combo1", screen);
 
         char answer = JamoMatching.getMatchings(Word()[0])[0].OriginalJamo;
@@ -177,6 +171,6 @@ public class DragGameTests
         Assert.Contains(wrong.Value, screen);
         Assert.Contains("sound Wrong", screen);
         BuildWord();
-        Assert.Equal("400", Text(Play.Screen(), "Point"));
+        Assert.Equal("400", Play.Text(Play.Screen(), "Point"));
     }
 }

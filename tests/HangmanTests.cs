@@ -22,8 +22,7 @@ public class HangmanTests
 
     static string[] Texts(string screen, string name)
     {
-        return screen.Split('\n').Where(line => line.StartsWith("text \"" + name + "\""))
-            .Select(line => line.Substring(line.IndexOf("): ") + 3)).ToArray();
+        return Play.Shown(screen, name, true).ToArray();
     }
 
     /// <summary>

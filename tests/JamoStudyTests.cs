@@ -33,12 +33,6 @@ public class JamoStudyTests
         return Regex.Matches(screen, pattern).Cast<Match>().ToList();
     }
 
-    static string Text(string screen, string name)
-    {
-        List<Match> lines = Lines(screen, "text", name);
-        return lines.Count == 0 ? null : lines[0].Groups[3].Value;
-    }
-
     static Vector2 Where(Match line)
     {
         return new Vector2(float.Parse(line.Groups[1].Value, CultureInfo.InvariantCulture), float.Parse(line.Groups[2].Value, CultureInfo.InvariantCulture));
@@ -67,7 +61,7 @@ public class JamoStudyTests
     /// </summary>
     static void OpenTracing()
     {
-        while (Text(Play.Screen(), "Writing label") == null)
+        while (Play.Text(Play.Screen(), "Writing label") == null)
         {
             Play.Do("tap LessonNext");
         }
@@ -114,30 +108,30 @@ public class JamoStudyTests
     {
         StartStage(0);
         string screen = Play.Screen();
-        Assert.Equal("자음", Text(screen, "LessonTitle"));
+        Assert.Equal("자음", Play.Text(screen, "LessonTitle"));
         Assert.Equal("ㄱㄴㄷㄹㅁ", Texts(screen));
-        Assert.Equal("ㄱ", Text(screen, "CurrentLetterText"));
-        Assert.Equal("[g]", Text(screen, "PronunciationText"));
-        Assert.Null(Text(screen, "LetterPartsText"));
+        Assert.Equal("ㄱ", Play.Text(screen, "CurrentLetterText"));
+        Assert.Equal("[g]", Play.Text(screen, "PronunciationText"));
+        Assert.Null(Play.Text(screen, "LetterPartsText"));
         Assert.Contains("sound Audio/Studies/1\n", screen);
 
         TapLetter("ㄷ");
         Play.Do("tap LessonNext", "tap LessonNext", "tap LessonNext");
         screen = Play.Screen();
         Assert.Equal("ㅂㅅ", Texts(screen));
-        Assert.Equal("ㅂ", Text(screen, "CurrentLetterText"));
-        Assert.Equal("[b]", Text(screen, "PronunciationText"));
+        Assert.Equal("ㅂ", Play.Text(screen, "CurrentLetterText"));
+        Assert.Equal("[b]", Play.Text(screen, "PronunciationText"));
         Assert.Contains("sound Audio/Studies/6\n", screen);
 
         Play.Do("tap LessonNext", "tap LessonNext");
         Assert.Equal("ㄱㄴㄷㄹㅁ", Texts(Play.Screen()));
-        Assert.Null(Text(Play.Screen(), "Writing label"));
+        Assert.Null(Play.Text(Play.Screen(), "Writing label"));
         TapLetter("ㄴ");
         Play.Do("tap Writing");
         screen = Play.Screen();
-        Assert.Equal("ㄱ", Text(screen, "Jamo ㄱ"));
-        Assert.Equal("1/7", Text(screen, "PageNumber"));
-        Assert.Null(Text(screen, "LessonTitle"));
+        Assert.Equal("ㄱ", Play.Text(screen, "Jamo ㄱ"));
+        Assert.Equal("1/7", Play.Text(screen, "PageNumber"));
+        Assert.Null(Play.Text(screen, "LessonTitle"));
     }
 
     [Fact]
@@ -146,11 +140,11 @@ public class JamoStudyTests
         StartByName(JamoStudyController.STUDY_KIND_VOWEL);
         TapLetter("ㅓ");
         string screen = Play.Screen();
-        Assert.Equal("모음", Text(screen, "LessonTitle"));
+        Assert.Equal("모음", Play.Text(screen, "LessonTitle"));
         Assert.Equal("ㅏㅑㅓㅕㅗ", Texts(screen));
-        Assert.Equal("ㅓ", Text(screen, "CurrentLetterText"));
-        Assert.Equal("\u110B\u1165", Text(screen, "LetterPartsText"));
-        Assert.Equal("[eo]", Text(screen, "PronunciationText"));
+        Assert.Equal("ㅓ", Play.Text(screen, "CurrentLetterText"));
+        Assert.Equal("\u110B\u1165", Play.Text(screen, "LetterPartsText"));
+        Assert.Equal("[eo]", Play.Text(screen, "PronunciationText"));
         Assert.Contains("sound Audio/Studies/17\n", screen);
     }
 
@@ -159,22 +153,22 @@ public class JamoStudyTests
     {
         StartStage(4);
         string screen = Play.Screen();
-        Assert.Equal("받침", Text(screen, "LessonTitle"));
+        Assert.Equal("받침", Play.Text(screen, "LessonTitle"));
         Assert.Equal("책눈말밤밥", Texts(screen));
-        Assert.Equal("\u110E\u1162\u11A8", Text(screen, "LetterPartsText"));
-        Assert.Equal("[chaek]", Text(screen, "PronunciationText"));
+        Assert.Equal("\u110E\u1162\u11A8", Play.Text(screen, "LetterPartsText"));
+        Assert.Equal("[chaek]", Play.Text(screen, "PronunciationText"));
         Assert.Contains("sound Audio/Studies/25\n", screen);
         Assert.Equal("ㄱㄴㄹㅁㅂㅇ", Texts(screen, "LetterRowBoxText"));
         Assert.Equal("JaumBox", Lines(screen, "sprite", "LetterRowBoxImage")[0].Groups[3].Value);
-        Assert.NotNull(Text(screen, "LectureText5"));
+        Assert.NotNull(Play.Text(screen, "LectureText5"));
 
         OpenTracing();
-        Assert.Equal("1/6", Text(Play.Screen(), "PageNumber"));
+        Assert.Equal("1/6", Play.Text(Play.Screen(), "PageNumber"));
         TraceLetter();
         Play.Do("tap WritingNext");
         TraceLetter();
         Play.Do("tap WritingNext");
-        Assert.Equal("ㄹ", Text(Play.Screen(), "Jamo ㄹ"));
+        Assert.Equal("ㄹ", Play.Text(Play.Screen(), "Jamo ㄹ"));
     }
 
     [Fact]
@@ -182,11 +176,11 @@ public class JamoStudyTests
     {
         StartByName(JamoStudyController.STUDY_KIND_VOWEL);
         OpenTracing();
-        Assert.Equal("ㅏ", Text(Play.Screen(), "Jamo ㅏ"));
+        Assert.Equal("ㅏ", Play.Text(Play.Screen(), "Jamo ㅏ"));
         Trace();
         float firstStroke = Filled();
         Assert.True(firstStroke > 0);
-        Assert.Null(Text(Play.Screen(), "WritingNext label"));
+        Assert.Null(Play.Text(Play.Screen(), "WritingNext label"));
 
         Trace();
         string screen = Play.Screen();
@@ -194,8 +188,8 @@ public class JamoStudyTests
         Assert.Contains("sound Strawberry\n", screen);
         Assert.Empty(Dots());
         Play.Do("tap WritingNext");
-        Assert.Equal("ㅑ", Text(Play.Screen(), "Jamo ㅑ"));
-        Assert.Equal("2/5", Text(Play.Screen(), "PageNumber"));
+        Assert.Equal("ㅑ", Play.Text(Play.Screen(), "Jamo ㅑ"));
+        Assert.Equal("2/5", Play.Text(Play.Screen(), "PageNumber"));
     }
 
     [Fact]
@@ -227,10 +221,10 @@ public class JamoStudyTests
             TraceLetter();
             Play.Do("tap WritingNext");
         }
-        Assert.Null(Text(Play.Screen(), "FinishTitleText"));
+        Assert.Null(Play.Text(Play.Screen(), "FinishTitleText"));
         Assert.False(UserDataScript.getUserData().isStageOpen(0, 3));
         TraceLetter();
-        Assert.Equal("Clear", Text(Play.Screen(), "FinishTitleText"));
+        Assert.Equal("Clear", Play.Text(Play.Screen(), "FinishTitleText"));
         Assert.True(UserDataScript.getUserData().isStageOpen(0, 3));
         Assert.False(UserDataScript.getUserData().isStageOpen(0, 4));
 
@@ -245,11 +239,11 @@ public class JamoStudyTests
         OpenTracing();
         Play.Do("tap WritingPrevious");
         string screen = Play.Screen();
-        Assert.Null(Text(screen, "Jamo ㅏ"));
-        Assert.Equal("모음", Text(screen, "RepeatTitle"));
+        Assert.Null(Play.Text(screen, "Jamo ㅏ"));
+        Assert.Equal("모음", Play.Text(screen, "RepeatTitle"));
         Assert.Equal("ㅏㅑㅓㅕㅗ", Texts(screen, "RepeatLetterText"));
 
         Play.Do("tap GoWriting");
-        Assert.Equal("1/5", Text(Play.Screen(), "PageNumber"));
+        Assert.Equal("1/5", Play.Text(Play.Screen(), "PageNumber"));
     }
 }

@@ -1,4 +1,4 @@
-using System.Text.RegularExpressions;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -42,12 +42,7 @@ public class MapTests
     /// </summary>
     static string Shown(string screen, string name)
     {
-        string shown = "";
-        foreach (Match line in Regex.Matches(screen, " \"" + Regex.Escape(name) + "\" \\([^)]*\\): (.*)"))
-        {
-            shown += line.Groups[1].Value + ";";
-        }
-        return shown;
+        return string.Concat(Play.Shown(screen, name).Select(shown => shown + ";"));
     }
 
     /// <summary>

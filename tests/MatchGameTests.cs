@@ -13,11 +13,6 @@ public class MatchGameTests
         return card.Groups[2].Value + " " + card.Groups[3].Value;
     }
 
-    static string Text(string screen, string name)
-    {
-        return Regex.Match(screen, "\"" + name + "\" \\([^)]*\\): (.*)").Groups[1].Value;
-    }
-
     static string PictureOf(string korean)
     {
         WorldData data = WorldData.getInstance();
@@ -70,9 +65,9 @@ public class MatchGameTests
         MatchEveryPair();
 
         string screen = Play.Screen();
-        Assert.Equal("Win", Text(screen, "FinishTitleText"));
-        Assert.Equal("500", Text(screen, "NormalPointText"));
-        Assert.Equal("1000", Text(screen, "ComboPointText"));
+        Assert.Equal("Win", Play.Text(screen, "FinishTitleText"));
+        Assert.Equal("500", Play.Text(screen, "NormalPointText"));
+        Assert.Equal("1000", Play.Text(screen, "ComboPointText"));
         int stageId = WorldData.getInstance().getCurrentStageForType(Stage.DEFAULT).StageId;
         Assert.True(UserDataScript.getUserData().isStageCleared(stageId));
         Assert.Equal(3, UserDataScript.getUserData().getStar(stageId));
@@ -89,10 +84,10 @@ public class MatchGameTests
         MatchEveryPair();
 
         string screen = Play.Screen();
-        Assert.Equal("2700", Text(screen, "RankNormalText"));
-        Assert.Equal("35100", Text(screen, "RankComboText"));
-        Assert.Equal("x 1", Text(screen, "RankDifficultyText"));
-        Assert.Equal("37800", Text(screen, "RankTotalText"));
+        Assert.Equal("2700", Play.Text(screen, "RankNormalText"));
+        Assert.Equal("35100", Play.Text(screen, "RankComboText"));
+        Assert.Equal("x 1", Play.Text(screen, "RankDifficultyText"));
+        Assert.Equal("37800", Play.Text(screen, "RankTotalText"));
         long onBoard = 0;
         Social.LoadScores("rank_6", scores => onBoard = new JALVETRAScore(scores[0].value, scores[0].rank).Score);
         Assert.Equal(37800, onBoard);
@@ -102,7 +97,7 @@ public class MatchGameTests
         Assert.DoesNotContain("sound Lose", Play.Screen());
         Play.Do("tap RankButton", "tap Board MatchGame 1");
         Assert.Equal(9, Application.loadedLevel);
-        Assert.Equal("37800", Text(Play.Screen(), "Score1"));
+        Assert.Equal("37800", Play.Text(Play.Screen(), "Score1"));
     }
 
     [Fact]
@@ -118,10 +113,10 @@ public class MatchGameTests
         string screen = Play.Screen();
         Assert.Empty(Card.Matches(screen));
         Assert.Contains("sound Wrong", screen);
-        Assert.Equal("0", Text(screen, "Point"));
+        Assert.Equal("0", Play.Text(screen, "Point"));
 
         Play.Do("tap " + At(word), "tap " + At(right), "wait 1");
-        Assert.Equal("100", Text(Play.Screen(), "Point"));
+        Assert.Equal("100", Play.Text(Play.Screen(), "Point"));
     }
 
     [Fact]
@@ -135,8 +130,8 @@ public class MatchGameTests
             Play.Do("wait 61");
 
             string screen = Play.Screen();
-            Assert.Equal("x " + lastMapAndMultiplier[1], Text(screen, "RankDifficultyText"));
-            Assert.Equal((100 * lastMapAndMultiplier[1]).ToString(), Text(screen, "RankTotalText"));
+            Assert.Equal("x " + lastMapAndMultiplier[1], Play.Text(screen, "RankDifficultyText"));
+            Assert.Equal((100 * lastMapAndMultiplier[1]).ToString(), Play.Text(screen, "RankTotalText"));
         }
     }
 

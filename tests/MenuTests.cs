@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -10,8 +11,7 @@ public class MenuTests
     /// </summary>
     static string Shown(string screen, string name)
     {
-        Match shown = Regex.Match(screen, "\"" + Regex.Escape(name) + "\" \\([^)]*\\): (.*)");
-        return shown.Success ? shown.Groups[1].Value : null;
+        return Play.Shown(screen, name).FirstOrDefault();
     }
 
     static int Count(string screen, string shown)

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+
 /// <summary>
 /// Starts a scene through the example's runner on a fresh engine and game state, as the program
 /// starts it, and drives it with the example's commands.
@@ -23,5 +27,25 @@ static class Play
     public static string Screen()
     {
         return Runner.Do("show");
+    }
+
+    static readonly Regex Line = new Regex("^(\\w+) \"(.*?)\" \\((\\S+), (\\S+)\\): (.*)$", RegexOptions.Multiline);
+
+    /// <summary>
+    /// What the screen shows on the objects of that name, in screen order: texts, and the names of
+    /// sprites; only texts when asked.
+    /// </summary>
+    public static List<string> Shown(string screen, string name, bool textsOnly = false)
+    {
+        return Line.Matches(screen).Where(line => line.Groups[2].Value == name && (!textsOnly || line.Groups[1].Value == "text"))
+            .Select(line => line.Groups[5].Value).ToList();
+    }
+
+    /// <summary>
+    /// The first text shown on the object of that name, or null when none is shown.
+    /// </summary>
+    public static string Text(string screen, string name)
+    {
+        return Shown(screen, name, true).FirstOrDefault();
     }
 }

@@ -10,7 +10,7 @@ public class WordStudyTests
     /// </summary>
     static bool Shows(string screen, string name, string shown)
     {
-        return Regex.IsMatch(screen, "\"" + Regex.Escape(name) + "\" \\([^)]*\\): " + Regex.Escape(shown) + "\n");
+        return Play.Shown(screen, name).Contains(shown);
     }
 
     /// <summary>
