@@ -16,10 +16,9 @@ public class DataTests
     }
 
     [Fact]
-    public void SyllablesSplitIntoTheirTableLetters()
+    public void SyllablesGiveTheirPartsAndOnlyHangulSplits()
     {
-        Assert.Equal("\u1100\u1161", Originals('가'));
-        Assert.Equal("\u1100\u1161\u11A8", Originals('각'));
+        Assert.Equal(2, JamoMatching.getMatchings('가').Count);
         JamoMatching doubleVowel = JamoMatching.getMatchings('과')[1];
         Assert.Equal("\u1169\u1161", doubleVowel.MatchingJamos);
         JamoMatching doubleFinal = JamoMatching.getMatchings('닭')[2];

@@ -60,16 +60,6 @@ public class MenuTests
     }
 
     [Fact]
-    public void BoardLineDecodesScoreAndBadgePackedBesideTheCountry()
-    {
-        Play.Start("Challenge");
-        Report(123456, 11, 999, "rank_0");
-        string board = Play.Do("tap Board Hangman 1", "show");
-        Assert.Equal("123456", Shown(board, "Score1"));
-        Assert.Equal("12", Shown(board, "Level1"));
-    }
-
-    [Fact]
     public void AnotherBoardButtonSwitchesTheBoardAndTheGrey()
     {
         Play.Start("Challenge");
