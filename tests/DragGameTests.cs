@@ -23,16 +23,10 @@ public class DragGameTests
         Runner.Start("DragGame");
     }
 
-    static Vector2 Where(string screen, string pattern)
-    {
-        Match found = Regex.Match(screen, pattern);
-        return new Vector2(float.Parse(found.Groups[1].Value, CultureInfo.InvariantCulture), float.Parse(found.Groups[2].Value, CultureInfo.InvariantCulture));
-    }
-
     static void Drag(char jamo, string panel)
     {
         string screen = Play.Screen();
-        Vector2 from = Where(screen, "text \"JamoText\"" + AT + ": " + jamo + "\n"), to = Where(screen, "sprite \"" + panel + "\"" + AT);
+        Vector2 from = Play.Where(screen, "JamoText", jamo.ToString())[0], to = Play.Where(screen, panel)[0];
         Play.Do(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2} {3}", from.x, from.y, to.x, to.y));
     }
 
@@ -51,7 +45,7 @@ public class DragGameTests
         {
             var parts = JamoMatching.getMatchings(syllable);
             string screen = Play.Screen();
-            Vector2 initial = Where(screen, "sprite \"ChoPanel\"" + AT), vowel = Where(screen, "sprite \"JungPanel\"" + AT);
+            Vector2 initial = Play.Where(screen, "ChoPanel")[0], vowel = Play.Where(screen, "JungPanel")[0];
             switch (parts[1].getShape())
             {
                 case JamoMatching.SHAPE_MOUM_HORIZONTAL:

@@ -27,26 +27,14 @@ public class JamoStudyTests
         Play.Start("JamoStudy");
     }
 
-    static List<Match> Lines(string screen, string kind, string name)
-    {
-        string pattern = kind + " \"" + Regex.Escape(name) + "\" \\((\\S+), (\\S+)\\): (.*)";
-        return Regex.Matches(screen, pattern).Cast<Match>().ToList();
-    }
-
-    static Vector2 Where(Match line)
-    {
-        return new Vector2(float.Parse(line.Groups[1].Value, CultureInfo.InvariantCulture), float.Parse(line.Groups[2].Value, CultureInfo.InvariantCulture));
-    }
-
     static string Texts(string screen, string name = "LetterButtonText")
     {
-        return string.Concat(Lines(screen, "text", name).Select(line => line.Groups[3].Value));
+        return string.Concat(Play.Shown(screen, name, true));
     }
 
     static void TapLetter(string letter)
     {
-        Match box = Lines(Play.Screen(), "text", "LetterButtonText").First(line => line.Groups[3].Value == letter);
-        Vector2 point = Where(box);
+        Vector2 point = Play.Where(Play.Screen(), "LetterButtonText", letter)[0];
         Play.Do("tap " + point.x.ToString(CultureInfo.InvariantCulture) + " " + point.y.ToString(CultureInfo.InvariantCulture));
     }
 
@@ -73,7 +61,7 @@ public class JamoStudyTests
     /// </summary>
     static List<Vector2> Dots()
     {
-        return Lines(Play.Screen(), "sprite", "Dot").Select(Where).ToList();
+        return Play.Where(Play.Screen(), "Dot");
     }
 
     /// <summary>
@@ -159,7 +147,7 @@ public class JamoStudyTests
         Assert.Equal("[chaek]", Play.Text(screen, "PronunciationText"));
         Assert.Contains("sound Audio/Studies/25\n", screen);
         Assert.Equal("ㄱㄴㄹㅁㅂㅇ", Texts(screen, "LetterRowBoxText"));
-        Assert.Equal("JaumBox", Lines(screen, "sprite", "LetterRowBoxImage")[0].Groups[3].Value);
+        Assert.Equal("JaumBox", Play.Shown(screen, "LetterRowBoxImage")[0]);
         Assert.NotNull(Play.Text(screen, "LectureText5"));
 
         OpenTracing();

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using UnityEngine;
 
 /// <summary>
 /// Starts a scene through the example's runner on a fresh engine and game state, as the program
@@ -39,6 +41,21 @@ static class Play
     {
         return Line.Matches(screen).Where(line => line.Groups[2].Value == name && (!textsOnly || line.Groups[1].Value == "text"))
             .Select(line => line.Groups[5].Value).ToList();
+    }
+
+    /// <summary>
+    /// Where the screen shows the objects of that name (with that text or sprite, when given), in
+    /// screen order.
+    /// </summary>
+    public static List<Vector2> Where(string screen, string name, string shown = null)
+    {
+        return Line.Matches(screen).Where(line => line.Groups[2].Value == name && (shown == null || line.Groups[5].Value == shown))
+            .Select(line => new Vector2(Number(line.Groups[3].Value), Number(line.Groups[4].Value))).ToList();
+    }
+
+    static float Number(string text)
+    {
+        return float.Parse(text, CultureInfo.InvariantCulture);
     }
 
     /// <summary>
