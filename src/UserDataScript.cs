@@ -77,9 +77,9 @@ public class UserDataScript
     public int getBadgeLevel()
     {
         int stars = 0;
-        foreach (Stage stage in WorldData.getInstance().getDailyStages())
+        foreach (GameMap gameMap in WorldData.getInstance().GameMaps)
         {
-            stars += getStar(stage.StageId);
+            stars += getStarsOfGameMap(gameMap.GameMapId);
         }
         return stars / STARS_PER_BADGE;
     }

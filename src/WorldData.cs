@@ -192,7 +192,7 @@ public class WorldData
 
     public int getStageIndex(Stage stage)
     {
-        return stages.IndexOf(stage);
+        return stage.StageId;
     }
 
     /// <summary>
