@@ -21,7 +21,10 @@ public class SceneChangeButton : TextNonDirectionPressButton
     /// </summary>
     public static bool hasRetried;
 
-    private int sceneToGo;
+    /// <summary>
+    /// Set in the scene for a button that is tapped, or by setSceneToGo.
+    /// </summary>
+    public int sceneToGo;
 
     public void setSceneToGo(int sceneToGoInput)
     {

@@ -86,11 +86,13 @@ public class MapTests
     }
 
     [Fact]
-    public void OpenIslandOpensItsStageMap()
+    public void OpenIslandOpensItsStageMapWhichLeadsBack()
     {
         OpenWordMap();
         Assert.Equal(1, Application.loadedLevel);
         Assert.Contains("\"Stage1\" (-1.5, -3): 과일", Play.Screen());
+        Play.Do("tap WorldMap");
+        Assert.Equal(2, Application.loadedLevel);
     }
 
     [Fact]

@@ -13,7 +13,6 @@ public static class ChallengeScene
     public static void Build()
     {
         ChallengeMainScript main = Make.Controller<ChallengeMainScript>("Challenge");
-        Make.Text("Title", main.gameObject, -4.4f, 4, "Challenge");
 
         GameObject buttons = Make.Object("RankButtons", main.gameObject);
         Sprite normal = Make.Art("Board");
@@ -40,7 +39,6 @@ public static class ChallengeScene
         }
 
         main.leaderboardPanel = Make.Object("Leaderboard", main.gameObject, 4.5f, 0);
-        Make.Sprite("LeaderboardBackground", main.leaderboardPanel, 0, 0);
         Make.Text("LeaderboardTitle", main.leaderboardPanel, 0, 3, "Leaderboard");
         main.scoreHolder = Make.Add<ScoreHolderScript>("Scores", main.leaderboardPanel);
         ScoreBoard.AddLines(main.scoreHolder);

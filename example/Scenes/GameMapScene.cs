@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Scene 1: the stage map of the current game map. The scroller behind everything, the map that
 /// holds the player and the stages ("Stage1".., made from the stage prefab), the stage pop-up with
-/// its start buttons ("StartWord", "StartHangul") and its game slot ("Slot"), and the notice text.
+/// its start buttons ("StartWord", "StartHangul") and its game slot ("Slot"), the notice text, and
+/// the button back to the world map ("WorldMap").
 /// </summary>
 public static class GameMapScene
 {
@@ -16,6 +17,9 @@ public static class GameMapScene
         main.stagePrefab = StagePrefab();
         main.stagePopUp = StagePopUp(main);
         main.noticeText = Make.Text("Notice", main.gameObject, 0, 4.2f).gameObject.AddComponent<TextScript>();
+        SceneChangeButton back = Make.Button<SceneChangeButton>("WorldMap", main.gameObject, -7.5f, 4.2f, 2f, 1f, "World");
+        back.transform.position = new Vector3(-7.5f, 4.2f, -2);
+        back.sceneToGo = 2;
     }
 
     /// <summary>

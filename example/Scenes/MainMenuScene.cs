@@ -11,7 +11,6 @@ public static class MainMenuScene
         MainMenuControllerScript main = Make.Controller<MainMenuControllerScript>("MainMenu");
         main.sceneChanger = main.sceneButton;
         main.hangulParsingAsset = Make.Data("HangulTable");
-        Make.Text("Title", main.gameObject, 0, 3, "Hangul");
         Make.MenuButton("Start", main.gameObject, 0, 0, main.gameObject, "onStartButtonPressed");
         Make.MenuButton("Daily", main.gameObject, 0, -1.5f, main.gameObject, "goToMain");
         main.testText = Make.Text("TestText", main.gameObject, 0, -3, "test");

@@ -17,7 +17,6 @@ public static class MainScene
         GameObject studyPanel = Make.Object("StudyPanel", main.gameObject);
         main.scenes = new GameObject[] { mainPanel, dailyLessonPanel, studyPanel };
 
-        Make.Text("TodayTitle", mainPanel, 0, 3, "Today's lesson");
         main.cps = Make.Add<ChapterPanelScript>("ChapterPanel", mainPanel, 0, 1);
         main.cps.titleText = ScoreBoard.Label("ChapterTitle", main.cps.gameObject, 0, 0.5f);
         main.cps.scriptText = ScoreBoard.Label("ChapterScript", main.cps.gameObject, 0, -0.5f);
