@@ -72,23 +72,33 @@ public static class GameParts
     /// </summary>
     public static T Game<T>(string name, int playerMode) where T : GameMainScript
     {
+        T game = TimedGame<T>(name, playerMode);
+        GameObject main = game.gameObject;
+        game.audioWin = Make.Sound("Win");
+        game.audioLose = Make.Sound("Lose");
+        game.pointText = Make.Text("Point", main, 6, 4, "0");
+        game.combo = ComboCounter(main);
+        game.finishPopUp = FinishPopUp(main);
+        game.rankFinishPopUp = RankPopUp(main);
+        return game;
+    }
+
+    /// <summary>
+    /// A game scene's controller with its audio, timer, spark and player only.
+    /// </summary>
+    public static T TimedGame<T>(string name, int playerMode) where T : GameMainScript
+    {
         T game = Make.Controller<T>(name);
         GameObject main = game.gameObject;
         AudioSource audio = main.AddComponent<AudioSource>();
         game.GetComponent<StudyAudioPlayer>().audioSource = audio;
-        game.audioWin = Make.Sound("Win");
-        game.audioLose = Make.Sound("Lose");
 
         game.timer = Make.Add<TimerScript>("Timer", main, -6, 4);
         game.timer.gameObject.AddComponent<MeshRenderer>();
         game.timer.gameObject.AddComponent<TextMesh>();
         game.timer.main = game;
 
-        game.pointText = Make.Text("Point", main, 6, 4, "0");
         game.animSpark = Make.Add<Animator>("Spark", main);
-        game.combo = ComboCounter(main);
-        game.finishPopUp = FinishPopUp(main);
-        game.rankFinishPopUp = RankPopUp(main);
         game.player = Player(main, 0, -2, playerMode, main);
         return game;
     }

@@ -137,6 +137,7 @@ public class SentenceGameMapScript : GameMainScript
     {
         finishText.SetActive(true);
         finishText.GetComponentInChildren<TextMesh>().text = "You lose";
+        isFinished = true;
     }
 
     private void onFloatingBlockUnHit(SentenceKoreanCharacter koreanCharacter)

@@ -13,12 +13,6 @@ namespace UnityEngine
         string leaderboardID { get; }
     }
 
-    public interface ILocalUser
-    {
-        string id { get; }
-        string userName { get; }
-    }
-
     public static class Social
     {
         class Score : IScore
@@ -29,15 +23,10 @@ namespace UnityEngine
             public string leaderboardID { get; set; }
         }
 
-        class LocalUser : ILocalUser
-        {
-            public string id { get { return "local"; } }
-            public string userName { get { return "Player"; } }
-        }
-
         static readonly Dictionary<string, Dictionary<string, long>> boards = new Dictionary<string, Dictionary<string, long>>();
 
-        public static ILocalUser localUser { get; } = new LocalUser();
+        /// <summary>The one user of this machine, signed in as this id.</summary>
+        const string LOCAL_USER_ID = "Player";
 
         /// <summary>A report to no board fails.</summary>
         public static void ReportScore(long score, string board, Action<bool> callback)
@@ -48,7 +37,7 @@ namespace UnityEngine
                 return;
             }
             if (!boards.TryGetValue(board, out var scores)) boards[board] = scores = new Dictionary<string, long>();
-            if (!scores.TryGetValue(localUser.id, out long best) || score > best) scores[localUser.id] = score;
+            if (!scores.TryGetValue(LOCAL_USER_ID, out long best) || score > best) scores[LOCAL_USER_ID] = score;
             if (callback != null) callback(true);
         }
 

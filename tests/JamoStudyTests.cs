@@ -21,12 +21,6 @@ public class JamoStudyTests
         Runner.Start("JamoStudy");
     }
 
-    static void StartByName(int studyKind)
-    {
-        JamoStudyScene.StudyKindForTest = studyKind;
-        Play.Start("JamoStudy");
-    }
-
     static string Texts(string screen, string name = "LetterButtonText")
     {
         return string.Concat(Play.Shown(screen, name, true));
@@ -67,9 +61,13 @@ public class JamoStudyTests
     /// <summary>
     /// Drags through the dots of the stroke shown, in steps of at most 0.2, and lifts.
     /// </summary>
-    static void Trace()
+    static void Trace(bool backwards = false)
     {
         List<Vector2> dots = Dots();
+        if (backwards)
+        {
+            dots.Reverse();
+        }
         Host.Press(dots[0]);
         for (int i = 1; i < dots.Count; i++)
         {
@@ -125,7 +123,7 @@ public class JamoStudyTests
     [Fact]
     public void VowelLessonTriedByNameShowsPartsAndPronunciation()
     {
-        StartByName(JamoStudyController.STUDY_KIND_VOWEL);
+        Play.Start("JamoStudy");
         TapLetter("ㅓ");
         string screen = Play.Screen();
         Assert.Equal("모음", Play.Text(screen, "LessonTitle"));
@@ -162,9 +160,13 @@ public class JamoStudyTests
     [Fact]
     public void TracingEatsTheStrokesInOrderAndShowsNextWhenTheLetterIsDone()
     {
-        StartByName(JamoStudyController.STUDY_KIND_VOWEL);
+        Play.Start("JamoStudy");
         OpenTracing();
         Assert.Equal("ㅏ", Play.Text(Play.Screen(), "Jamo ㅏ"));
+        int strokeDots = Dots().Count;
+        Trace(true);
+        Assert.Equal(strokeDots, Dots().Count);
+        Assert.Equal(0, Filled());
         Trace();
         float firstStroke = Filled();
         Assert.True(firstStroke > 0);
@@ -183,7 +185,7 @@ public class JamoStudyTests
     [Fact]
     public void LiftingEarlyPutsTheStrokeBack()
     {
-        StartByName(JamoStudyController.STUDY_KIND_VOWEL);
+        Play.Start("JamoStudy");
         OpenTracing();
         Trace();
         float firstStroke = Filled();
@@ -223,7 +225,7 @@ public class JamoStudyTests
     [Fact]
     public void PreviousFromTheFirstLetterGoesBackToListenAndRepeat()
     {
-        StartByName(JamoStudyController.STUDY_KIND_VOWEL);
+        Play.Start("JamoStudy");
         OpenTracing();
         Play.Do("tap WritingPrevious");
         string screen = Play.Screen();

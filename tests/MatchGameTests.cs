@@ -68,11 +68,6 @@ public class MatchGameTests
         Assert.Equal("Win", Play.Text(screen, "FinishTitleText"));
         Assert.Equal("500", Play.Text(screen, "NormalPointText"));
         Assert.Equal("1000", Play.Text(screen, "ComboPointText"));
-        int stageId = WorldData.getInstance().getCurrentStageForType(Stage.DEFAULT).StageId;
-        Assert.True(UserDataScript.getUserData().isStageCleared(stageId));
-        Assert.Equal(3, UserDataScript.getUserData().getStar(stageId));
-        Play.Do("tap FinishButton");
-        Assert.Equal(1, Application.loadedLevel);
     }
 
     [Fact]

@@ -70,10 +70,12 @@ public class SentenceTests
     }
 
     [Fact]
-    public void RunningOutOfTimeSaysYouLose()
+    public void RunningOutOfTimeSaysYouLoseAndEndsTheGame()
     {
-        Start();
+        char first = Start().First(JamoMatching.isKorean);
         Play.Do("wait 61");
         Assert.Contains("text \"FinishText\" (0, 0.5): You lose\n", Play.Screen());
+        Hit(first);
+        Assert.DoesNotContain(first.ToString(), Bar(Play.Screen()));
     }
 }

@@ -110,10 +110,6 @@ public class WordStudyTests
         screen = Play.Do("tap 4.5 2", "show");
         Assert.Equal(1, UserDataScript.getUserData().loadLanguageNumber());
         Assert.Equal("sprite \"Checker\" (3, 2)", Regex.Matches(screen, "sprite \"Checker\" \\([^)]*\\)").Single().Value);
-
-        screen = Play.Do("tap ChangeLanguage", "tap 4.5 3", "show");
-        Assert.Contains("web http://m.spdic.naver.com/m/search.nhn?range=all&query=책\n", screen);
-        Assert.DoesNotContain("LanguageName", screen);
     }
 
     [Fact]

@@ -8,7 +8,6 @@ public static class HangulWordStudyScene
     public static void Build()
     {
         HangulWordStudyController main = Make.Controller<HangulWordStudyController>("HangulWordStudy");
-        main.sceneChanger = main.sceneButton;
         main.studyBasic = Make.Sprite("StudyBasic", main.gameObject, 0, 0).gameObject;
         main.studyBasic.SetActive(false);
     }

@@ -9,12 +9,6 @@ using UnityEngine;
 /// </summary>
 public static class JamoStudyScene
 {
-    /// <summary>
-    /// The value saved in the controller's studyKindForTest, which picks the lesson of a scene tried
-    /// on its own (0 자음, 1 모음, 2 받침); tests set it before loading the scene.
-    /// </summary>
-    public static int StudyKindForTest = JamoStudyController.STUDY_KIND_VOWEL;
-
     const float DOT_RADIUS = 0.25f;
     const float STUDY_SECONDS = 300;
 
@@ -30,7 +24,8 @@ public static class JamoStudyScene
         JamoStudyController controller = Make.Add<JamoStudyController>("JamoStudy");
         GameObject main = controller.gameObject;
         controller.sceneButton = Make.SceneChanger(main);
-        controller.studyKindForTest = StudyKindForTest;
+        // The lesson of the scene tried on its own: 모음.
+        controller.studyKindForTest = JamoStudyController.STUDY_KIND_VOWEL;
         controller.timer = Make.Add<TimerScript>("Timer", main);
         controller.timer.main = controller;
         controller.timer.gameTime = STUDY_SECONDS;
@@ -100,7 +95,6 @@ public static class JamoStudyScene
         teacher.methodOnPressed = "onTeacherPressed";
         Make.Sprite("TeacherImage", teacher.gameObject, 0, 0).gameObject.AddComponent<Animator>();
         teacher.arrowNoti = Make.Sprite("ArrowNoti", parent, -7.2f, -1.2f).gameObject;
-        teacher.arrowNoti.AddComponent<ArrowNotiScript>();
         return teacher;
     }
 

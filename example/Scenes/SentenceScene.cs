@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Scene 11: the sentence game. The syllables of a sentence float; the player jumps at them to
-/// fill the sentence bar in order. The controller does not run GameMainScript's start, so the
-/// scene keeps the game pop-ups hidden and gives the timer its time.
+/// fill the sentence bar in order. The controller does not run GameMainScript's start and uses
+/// none of its pop-ups, points or combo, so the scene gives the timer its time itself.
 /// </summary>
 public static class SentenceScene
 {
@@ -11,10 +11,8 @@ public static class SentenceScene
 
     public static void Build()
     {
-        SentenceGameMapScript game = GameParts.Game<SentenceGameMapScript>("Sentence", PangPlayerScript.MODE_NORMAL);
+        SentenceGameMapScript game = GameParts.TimedGame<SentenceGameMapScript>("Sentence", PangPlayerScript.MODE_NORMAL);
         GameObject main = game.gameObject;
-        game.finishPopUp.gameObject.SetActive(false);
-        game.rankFinishPopUp.gameObject.SetActive(false);
         game.timer.gameTime = GAME_TIME;
         game.matchingCSV = Make.Data("HangulTable");
         game.sentenceCSV = Make.Data("Sentences");
