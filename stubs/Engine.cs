@@ -25,7 +25,6 @@ namespace UnityEngine
         public static void LogError(object message)
         {
             Console.Error.WriteLine(message);
-            Host.Errors.Add(Convert.ToString(message));
         }
     }
 
@@ -53,21 +52,11 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
             return values.TryGetValue(key, out object v) && v is int ? (int)v : defaultValue;
         }
         public static void SetInt(string key, int value) { values[key] = value; }
-
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue)
-        {
-            return values.TryGetValue(key, out object v) && v is string ? (string)v : defaultValue;
-        }
-        public static void SetString(string key, string value) { values[key] = value; }
-
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteAll() { values.Clear(); }
         public static void Save() { }
     }

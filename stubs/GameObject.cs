@@ -21,7 +21,6 @@ namespace UnityEngine
         internal bool prefab;
         Transform transformField;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, typeof(Transform)) { }
         internal GameObject(string name, Type transformType)
         {
@@ -43,7 +42,6 @@ namespace UnityEngine
         internal bool InScene { get { return !destroyed && !IsPrefab; } }
 
         public void SetActive(bool value) { activeSelfField = value; }
-        public bool CompareTag(string value) { return tag == value; }
 
         internal void Attach(Component c)
         {

@@ -57,7 +57,6 @@ namespace UnityEngine
     public static class Host
     {
         public static Action<int> SceneBuilder;
-        public static readonly List<string> Errors = new List<string>();
         public static bool Quiet;
 
         /// <summary>Destroys every object, creates the Main Camera and has SceneBuilder build scene n.</summary>
@@ -225,7 +224,6 @@ namespace UnityEngine
             Social.Clear();
             Input.buttonDown = Input.buttonUp = false;
             Input.mousePosition = Vector3.zero;
-            Errors.Clear();
             Random.generator = new System.Random(seed);
             Application.loadedLevel = 0;
         }

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: mouse input set by the host, touches (none) and the orthographic Camera.
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended, Canceled }
 
     public struct Touch
     {

@@ -12,7 +12,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         readonly string content;
-        public TextAsset() : this("") { }
         public TextAsset(string text) { content = text; }
         public string text { get { return content; } }
     }
@@ -24,13 +23,25 @@ namespace UnityEngine
         public string sortingLayerName { get; set; } = "Default";
         public int sortingOrder { get; set; }
 
-        /// <summary>A 1x1 box at the object's position, scaled by its world scale.</summary>
+        /// <summary>
+        /// A box at the object's position, scaled by its world scale: 1x1 for a (blank) sprite; for a
+        /// text, a line characterSize high per line and a character half as wide.
+        /// </summary>
         public Bounds bounds
         {
             get
             {
                 Vector3 s = transform.lossyScale;
-                return new Bounds(transform.position, new Vector3(System.Math.Abs(s.x), System.Math.Abs(s.y), 0));
+                float width = 1, height = 1;
+                TextMesh textMesh = GetComponent<TextMesh>();
+                if (textMesh != null)
+                {
+                    string[] lines = textMesh.text.Split('\n');
+                    height = lines.Length * textMesh.characterSize;
+                    width = 0;
+                    foreach (string line in lines) width = System.Math.Max(width, line.Length * textMesh.characterSize / 2);
+                }
+                return new Bounds(transform.position, new Vector3(System.Math.Abs(s.x) * width, System.Math.Abs(s.y) * height, 0));
             }
         }
     }

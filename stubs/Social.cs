@@ -10,7 +10,6 @@ namespace UnityEngine
         long value { get; }
         int rank { get; }
         string userID { get; }
-        string leaderboardID { get; }
     }
 
     public static class Social
@@ -20,7 +19,6 @@ namespace UnityEngine
             public long value { get; set; }
             public int rank { get; set; }
             public string userID { get; set; }
-            public string leaderboardID { get; set; }
         }
 
         static readonly Dictionary<string, Dictionary<string, long>> boards = new Dictionary<string, Dictionary<string, long>>();
@@ -45,7 +43,7 @@ namespace UnityEngine
         {
             var list = new List<IScore>();
             if (boards.TryGetValue(board, out var scores))
-                foreach (var entry in scores) list.Add(new Score { value = entry.Value, userID = entry.Key, leaderboardID = board });
+                foreach (var entry in scores) list.Add(new Score { value = entry.Value, userID = entry.Key });
             list.Sort((a, b) => b.value.CompareTo(a.value));
             for (int i = 0; i < list.Count; i++) ((Score)list[i]).rank = i + 1;
             callback(list.ToArray());
