@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Parts that several scenes hand their scripts: the player character, and what every game scene
-/// hands GameMainScript (timer, finish and rank pop-ups, combo counter, point text, spark).
+/// Parts that several scenes hand their scripts: the player character, and what the game scenes
+/// hand GameMainScript (timer, finish and rank pop-ups, combo counter, point text).
 /// </summary>
 public static class GameParts
 {
@@ -66,13 +66,14 @@ public static class GameParts
     }
 
     /// <summary>
-    /// A game scene's controller with everything GameMainScript reads: the timer, the finish pop-up
-    /// (with its Retry/Next button and close button), the rank pop-up (with its button back to the
-    /// challenge), the combo counter, the point text, the spark, sounds and the player.
+    /// A game scene's controller with what GameMainScript's start and results read: the timer, the
+    /// finish pop-up (with its Retry/Next button and close button), the rank pop-up (with its button
+    /// back to the challenge), the combo counter, the point text and sounds. Scenes whose game
+    /// speaks through the player or flashes add the player and the spark.
     /// </summary>
-    public static T Game<T>(string name, int playerMode) where T : GameMainScript
+    public static T Game<T>(string name) where T : GameMainScript
     {
-        T game = TimedGame<T>(name, playerMode);
+        T game = TimedGame<T>(name);
         GameObject main = game.gameObject;
         game.audioWin = Make.Sound("Win");
         game.audioLose = Make.Sound("Lose");
@@ -84,9 +85,9 @@ public static class GameParts
     }
 
     /// <summary>
-    /// A game scene's controller with its audio, timer, spark and player only.
+    /// A game scene's controller with its audio and timer only.
     /// </summary>
-    public static T TimedGame<T>(string name, int playerMode) where T : GameMainScript
+    public static T TimedGame<T>(string name) where T : GameMainScript
     {
         T game = Make.Controller<T>(name);
         GameObject main = game.gameObject;
@@ -97,9 +98,6 @@ public static class GameParts
         game.timer.gameObject.AddComponent<MeshRenderer>();
         game.timer.gameObject.AddComponent<TextMesh>();
         game.timer.main = game;
-
-        game.animSpark = Make.Add<Animator>("Spark", main);
-        game.player = Player(main, 0, -2, playerMode, main);
         return game;
     }
 

@@ -26,8 +26,7 @@ public class DragGameTests
     static void Drag(char jamo, string panel)
     {
         string screen = Play.Screen();
-        Vector2 from = Play.Where(screen, "JamoText", jamo.ToString())[0], to = Play.Where(screen, panel)[0];
-        Play.Do(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2} {3}", from.x, from.y, to.x, to.y));
+        DragTo(Play.Where(screen, "JamoText", jamo.ToString())[0], Play.Where(screen, panel)[0]);
     }
 
     static string Word()
@@ -62,36 +61,34 @@ public class DragGameTests
         }
     }
 
-    static void Win()
+    static void DragTo(Vector2 from, Vector2 to)
     {
-        for (int word = 0; word < 5; word++)
-        {
-            BuildWord();
-        }
+        Play.Do(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2} {3}", from.x, from.y, to.x, to.y));
     }
 
     [Fact]
-    public void WordsBuiltByDraggingScoreAndTheLastWinsTheGame()
+    public void WordsBuiltByDraggingScoreAndTheLastWinsShowsPointsAndStarsAndRecordsTheStage()
     {
         StartStage();
         Assert.Equal("1/5", Play.Text(Play.Screen(), "Page"));
-        BuildWord();
+        string initial = JamoMatching.getMatchings(Word()[0])[0].OriginalJamo.ToString();
+        Vector2 panel = Play.Where(Play.Screen(), "ChoPanel")[0];
+        DragTo(Play.Where(Play.Screen(), "JamoText", initial)[0], panel + new Vector2(0.1f, 0.05f));
+        DragTo(panel, Play.Where(Play.Screen(), "JungPanel")[0]);
         string screen = Play.Screen();
+        Assert.Contains(panel, Play.Where(screen, "JamoText", initial));
+        Assert.DoesNotContain("sound Wrong", screen);
+
+        BuildWord();
+        screen = Play.Screen();
         Assert.Equal("100", Play.Text(screen, "Point"));
         Assert.Equal("2/5", Play.Text(screen, "Page"));
         for (int word = 1; word < 5; word++)
         {
             BuildWord();
         }
-        Assert.Equal("Win", Play.Text(Play.Screen(), "FinishTitleText"));
-    }
-
-    [Fact]
-    public void WinShowsPointsAndStarsRecordsTheStageAndGoesBackToTheMap()
-    {
-        StartStage();
-        Win();
-        string screen = Play.Screen();
+        screen = Play.Screen();
+        Assert.Equal("Win", Play.Text(screen, "FinishTitleText"));
         int timePoint = (int)Host.Find("Timer").GetComponent<TimerScript>().getLastTime() * 100;
         Assert.Equal("500", Play.Text(screen, "NormalPointText"));
         Assert.Equal("1000", Play.Text(screen, "ComboPointText"));

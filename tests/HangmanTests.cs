@@ -63,9 +63,12 @@ public class HangmanTests
         string word = Word();
         Guess(word);
         Assert.Equal("100", Texts(Play.Screen(), "Point").Single());
+        Assert.Empty(Texts(Play.Screen(), Keys(word)[0] + " label"));
         Play.Do("wait 1");
         Assert.NotEqual(word, Word());
-        Assert.Empty(Texts(Play.Screen(), "JamoBoxText"));
+        string screen = Play.Screen();
+        Assert.Empty(Texts(screen, "JamoBoxText"));
+        Assert.All(Keys(word), key => Assert.Single(Texts(screen, key + " label")));
     }
 
     [Fact]

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class WordGameTests
@@ -22,6 +25,31 @@ public class WordGameTests
         Assert.Contains("text \"Letter(Clone)\"", screen);
         Assert.Contains("sound Break", screen);
         Assert.NotEqual(asked, Jumping.Said(screen));
+    }
+
+    [Fact]
+    public void WordBoxesFloatAndBounceInsideTheWallsCeilingAndInvisibleWall()
+    {
+        Play.Start("WordGame");
+        string[] words = Play.Shown(Play.Screen(), "WordBox(Clone)", true).ToArray();
+        List<Vector2>[] paths = words.Select(word => new List<Vector2>()).ToArray();
+        for (int step = 0; step < 60; step++)
+        {
+            Play.Do("wait 0.5");
+            string screen = Play.Screen();
+            for (int i = 0; i < words.Length; i++)
+            {
+                Vector2 box = Play.Where(screen, "WordBox(Clone)", words[i]).Single();
+                Assert.True(Mathf.Abs(box.x) < 9 && box.y > -1 && box.y < 5);
+                paths[i].Add(box);
+            }
+        }
+        foreach (List<Vector2> path in paths)
+        {
+            IEnumerable<int> steps = Enumerable.Range(1, path.Count - 1);
+            Assert.True(steps.Any(i => path[i].x > path[i - 1].x) && steps.Any(i => path[i].x < path[i - 1].x));
+            Assert.True(steps.Any(i => path[i].y > path[i - 1].y) && steps.Any(i => path[i].y < path[i - 1].y));
+        }
     }
 
     [Fact]

@@ -5,8 +5,7 @@ using UnityEngine;
 /// Scene 8: the drag game. The word's texts on top, the six panel layouts under the panel holder
 /// (WordScene1Main's TYPE_ order; children: initial, vowel, final panel, or a frame where a layout
 /// has no final) left of the rows of jamo pieces that WordScene1Main lays out from its own
-/// position, the hand hint, and GameParts.Game's timer, pop-ups, combo, points and player (moved
-/// out of the pieces' way).
+/// position, the hand hint, and GameParts.Game's timer, pop-ups, combo and points.
 /// </summary>
 public static class DragGameScene
 {
@@ -14,9 +13,8 @@ public static class DragGameScene
 
     public static void Build()
     {
-        WordScene1Main game = GameParts.Game<WordScene1Main>("DragGame", PangPlayerScript.MODE_NORMAL);
+        WordScene1Main game = GameParts.Game<WordScene1Main>("DragGame");
         GameObject main = game.gameObject;
-        game.player.transform.position = new Vector3(-7, -3.5f, 0);
         game.audioCorrect = Make.Sound("Correct");
         game.audioWrong = Make.Sound("Wrong");
         game.audioSemiCorrect = Make.Sound("SemiCorrect");
@@ -32,7 +30,7 @@ public static class DragGameScene
         game.textSetter.korean.textPrefab = character;
         Make.MenuButton("Speak", main, 6.5f, 2.8f, main, "onSpeakPressed", "Speak");
 
-        GameObject panels = Make.Add<JamoPanelSetterScript>("Panels", main).gameObject;
+        GameObject panels = Make.Object("Panels", main);
         game.panelList = new List<Transform> {
             Layout("Below", panels, new Vector2(-3, 0.8f), new Vector2(-3, -0.8f), null),
             Layout("Right", panels, new Vector2(-3.8f, 0), new Vector2(-2.2f, 0), null),

@@ -15,8 +15,10 @@ public static class HangmanScene
 
     public static void Build()
     {
-        HangmanTesterScript game = GameParts.Game<HangmanTesterScript>("Hangman", PangPlayerScript.MODE_HANGMAN);
+        HangmanTesterScript game = GameParts.Game<HangmanTesterScript>("Hangman");
         GameObject main = game.gameObject;
+        game.player = GameParts.Player(main, 0, -2, PangPlayerScript.MODE_HANGMAN, main);
+        game.animSpark = Make.Add<Animator>("Spark", main);
         game.audioFall = Make.Sound("Fall");
 
         game.subject = Make.Add<HangmanSubjectScript>("Subject", main, -3f, 3.6f);

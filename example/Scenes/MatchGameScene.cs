@@ -9,9 +9,8 @@ public static class MatchGameScene
 {
     public static void Build()
     {
-        FlipGameControllerScript game = GameParts.Game<FlipGameControllerScript>("MatchGame", PangPlayerScript.MODE_NORMAL);
+        FlipGameControllerScript game = GameParts.Game<FlipGameControllerScript>("MatchGame");
         game.gameObject.AddComponent<WordImageLoaderScript>();
-        game.player.transform.localPosition = new Vector3(-7.5f, -4f, 0);
         game.wrongAnimator = Make.Add<Animator>("WrongMark", game.gameObject);
         game.audioCardGone = Make.Sound("CardGone");
         game.audioFlip = Make.Sound("Flip");

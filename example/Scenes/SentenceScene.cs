@@ -11,8 +11,10 @@ public static class SentenceScene
 
     public static void Build()
     {
-        SentenceGameMapScript game = GameParts.TimedGame<SentenceGameMapScript>("Sentence", PangPlayerScript.MODE_NORMAL);
+        SentenceGameMapScript game = GameParts.TimedGame<SentenceGameMapScript>("Sentence");
         GameObject main = game.gameObject;
+        game.player = GameParts.Player(main, 0, -2, PangPlayerScript.MODE_NORMAL, main);
+        game.animSpark = Make.Add<Animator>("Spark", main);
         game.timer.gameTime = GAME_TIME;
         game.matchingCSV = Make.Data("HangulTable");
         game.sentenceCSV = Make.Data("Sentences");

@@ -8,8 +8,10 @@ public static class WordGameScene
 {
     public static void Build()
     {
-        WordGameMapScript game = GameParts.Game<WordGameMapScript>("WordGame", PangPlayerScript.MODE_NORMAL);
+        WordGameMapScript game = GameParts.Game<WordGameMapScript>("WordGame");
         GameObject main = game.gameObject;
+        game.player = GameParts.Player(main, 0, -2, PangPlayerScript.MODE_NORMAL, main);
+        game.animSpark = Make.Add<Animator>("Spark", main);
         JumpingParts.Room(main);
         JumpingParts.Solid("Ceiling", main, 0, 5.5f, 18f, 1f, GameInfo.TAG_WORD_GAME_WALL_HORIZONTAL, true);
         InvisibleWall(main);
