@@ -96,6 +96,17 @@ public static class Make
     }
 
     /// <summary>
+    /// A button in the top left corner, in front of the scene, that loads scene N when tapped.
+    /// </summary>
+    public static SceneChangeButton SceneButton(string name, GameObject parent, int scene, string label)
+    {
+        SceneChangeButton button = Button<SceneChangeButton>(name, parent, -7.5f, 4.2f, 2f, 1f, label);
+        button.transform.position = new Vector3(-7.5f, 4.2f, -2);
+        button.sceneToGo = scene;
+        return button;
+    }
+
+    /// <summary>
     /// The object of a scene's controller script, with the SceneChangeButton it loads scenes with.
     /// </summary>
     public static T Controller<T>(string name) where T : MainScript

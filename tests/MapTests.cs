@@ -86,13 +86,15 @@ public class MapTests
     }
 
     [Fact]
-    public void OpenIslandOpensItsStageMapWhichLeadsBack()
+    public void OpenIslandOpensItsStageMapWhichLeadsBackToTheMainMenu()
     {
         OpenWordMap();
         Assert.Equal(1, Application.loadedLevel);
         Assert.Contains("\"Stage1\" (-1.5, -3): 과일", Play.Screen());
         Play.Do("tap WorldMap");
         Assert.Equal(2, Application.loadedLevel);
+        Play.Do("tap MainMenu");
+        Assert.Equal(0, Application.loadedLevel);
     }
 
     [Fact]

@@ -99,11 +99,15 @@ public class MenuTests
     }
 
     [Fact]
-    public void LeaderboardButtonGoesToTheChallenge()
+    public void LeaderboardButtonGoesToTheChallengeAndBackLeadsToTheMainMenu()
     {
         Play.Start("Main");
         Play.Do("tap Leaderboard");
         Assert.Equal(9, Application.loadedLevel);
+        Play.Do("tap Back");
+        Assert.Equal(10, Application.loadedLevel);
+        Play.Do("tap MainMenu");
+        Assert.Equal(0, Application.loadedLevel);
     }
 
     [Fact]

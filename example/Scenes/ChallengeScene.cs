@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Scene 9: the challenge screen. One row per game (hangman, jump, match, drag) and one column per
 /// level; each holds the button that starts the ranked run ("Play Hangman 1") and the button that
-/// shows its leaderboard ("Board Hangman 1"). The leaderboard panel sits on the right.
+/// shows its leaderboard ("Board Hangman 1"). The leaderboard panel sits on the right; Back goes to
+/// the daily lesson screen.
 /// </summary>
 public static class ChallengeScene
 {
@@ -38,6 +39,7 @@ public static class ChallengeScene
             }
         }
 
+        Make.SceneButton("Back", main.gameObject, 10, "Back");
         main.leaderboardPanel = Make.Object("Leaderboard", main.gameObject, 4.5f, 0);
         Make.Text("LeaderboardTitle", main.leaderboardPanel, 0, 3, "Leaderboard");
         main.scoreHolder = Make.Add<ScoreHolderScript>("Scores", main.leaderboardPanel);

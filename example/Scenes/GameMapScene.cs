@@ -17,9 +17,7 @@ public static class GameMapScene
         main.stagePrefab = StagePrefab();
         main.stagePopUp = StagePopUp(main);
         main.noticeText = Make.Text("Notice", main.gameObject, 0, 4.2f).gameObject.AddComponent<TextScript>();
-        SceneChangeButton back = Make.Button<SceneChangeButton>("WorldMap", main.gameObject, -7.5f, 4.2f, 2f, 1f, "World");
-        back.transform.position = new Vector3(-7.5f, 4.2f, -2);
-        back.sceneToGo = 2;
+        Make.SceneButton("WorldMap", main.gameObject, 2, "World");
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Scene 10: the daily lesson screen. Three panels that the bottom buttons switch: Main with
 /// today's lesson (ChapterPanelScript), DailyLesson with the daily lesson's leaderboard
 /// (DailyLessonRankScript) and Study with the user's badges (BadgeListHolderScript). Leaderboard
-/// goes to the challenge screen.
+/// goes to the challenge screen, MainMenu back to the main menu.
 /// </summary>
 public static class MainScene
 {
@@ -37,6 +37,7 @@ public static class MainScene
         Make.MenuButton("DailyLesson", main.gameObject, -2f, -4.3f, main.gameObject, "onDailyLessonButtonPressed", "Daily lesson");
         Make.MenuButton("Study", main.gameObject, 2f, -4.3f, main.gameObject, "onStudyButtonPressed");
         Make.MenuButton("Leaderboard", main.gameObject, 6f, -4.3f, main.gameObject, "onLeaderboardButtonPressed");
+        Make.SceneButton("MainMenu", main.gameObject, 0, "Menu");
     }
 
     /// <summary>

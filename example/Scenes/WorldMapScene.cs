@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Scene 2: the world map. One island per game map ("Island1".. in map order), each with its lock
-/// picture and its reward box ("Reward1"..), the notice and heart texts, and the cloud spawner.
+/// picture and its reward box ("Reward1"..), the notice and heart texts, the cloud spawner and the
+/// button back to the main menu ("MainMenu").
 /// </summary>
 public static class WorldMapScene
 {
@@ -19,6 +20,7 @@ public static class WorldMapScene
         }
         main.noticeText = Make.Text("Notice", main.gameObject, 0, 4.2f).gameObject.AddComponent<TextScript>();
         main.heartText = Make.Text("Hearts", main.gameObject, 7, 4.2f).gameObject.AddComponent<TextScript>();
+        Make.SceneButton("MainMenu", main.gameObject, 0, "Menu");
 
         Clouds();
     }
