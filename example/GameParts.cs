@@ -69,7 +69,7 @@ public static class GameParts
     /// A game scene's controller with what GameMainScript's start and results read: the timer, the
     /// finish pop-up (with its Retry/Next button and close button), the rank pop-up (with its button
     /// back to the challenge), the combo counter, the point text and sounds. Scenes whose game
-    /// speaks through the player or flashes add the player and the spark.
+    /// speaks through the player and flashes add PlayerAndSpark.
     /// </summary>
     public static T Game<T>(string name) where T : GameMainScript
     {
@@ -99,6 +99,16 @@ public static class GameParts
         game.timer.gameObject.AddComponent<TextMesh>();
         game.timer.main = game;
         return game;
+    }
+
+    /// <summary>
+    /// The player that the game speaks through, and the spark it flashes.
+    /// </summary>
+    public static void PlayerAndSpark(GameMainScript game, int playerMode)
+    {
+        GameObject main = game.gameObject;
+        game.player = Player(main, 0, -2, playerMode, main);
+        game.animSpark = Make.Add<Animator>("Spark", main);
     }
 
     static ComboCounterScript ComboCounter(GameObject main)

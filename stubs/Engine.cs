@@ -50,11 +50,11 @@ namespace UnityEngine
     /// <summary>Kept in memory for the run.</summary>
     public static class PlayerPrefs
     {
-        internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        internal static readonly Dictionary<string, int> values = new Dictionary<string, int>();
 
         public static int GetInt(string key, int defaultValue)
         {
-            return values.TryGetValue(key, out object v) && v is int ? (int)v : defaultValue;
+            return values.TryGetValue(key, out int v) ? v : defaultValue;
         }
         public static void SetInt(string key, int value) { values[key] = value; }
         public static void DeleteAll() { values.Clear(); }

@@ -17,8 +17,7 @@ public static class HangmanScene
     {
         HangmanTesterScript game = GameParts.Game<HangmanTesterScript>("Hangman");
         GameObject main = game.gameObject;
-        game.player = GameParts.Player(main, 0, -2, PangPlayerScript.MODE_HANGMAN, main);
-        game.animSpark = Make.Add<Animator>("Spark", main);
+        GameParts.PlayerAndSpark(game, PangPlayerScript.MODE_HANGMAN);
         game.audioFall = Make.Sound("Fall");
 
         game.subject = Make.Add<HangmanSubjectScript>("Subject", main, -3f, 3.6f);

@@ -13,8 +13,7 @@ public static class SentenceScene
     {
         SentenceGameMapScript game = GameParts.TimedGame<SentenceGameMapScript>("Sentence");
         GameObject main = game.gameObject;
-        game.player = GameParts.Player(main, 0, -2, PangPlayerScript.MODE_NORMAL, main);
-        game.animSpark = Make.Add<Animator>("Spark", main);
+        GameParts.PlayerAndSpark(game, PangPlayerScript.MODE_NORMAL);
         game.timer.gameTime = GAME_TIME;
         game.matchingCSV = Make.Data("HangulTable");
         game.sentenceCSV = Make.Data("Sentences");

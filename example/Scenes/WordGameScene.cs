@@ -10,8 +10,7 @@ public static class WordGameScene
     {
         WordGameMapScript game = GameParts.Game<WordGameMapScript>("WordGame");
         GameObject main = game.gameObject;
-        game.player = GameParts.Player(main, 0, -2, PangPlayerScript.MODE_NORMAL, main);
-        game.animSpark = Make.Add<Animator>("Spark", main);
+        GameParts.PlayerAndSpark(game, PangPlayerScript.MODE_NORMAL);
         JumpingParts.Room(main);
         JumpingParts.Solid("Ceiling", main, 0, 5.5f, 18f, 1f, GameInfo.TAG_WORD_GAME_WALL_HORIZONTAL, true);
         InvisibleWall(main);
