@@ -19,15 +19,10 @@ public class ChallengeMainScript : MainScript
     private const int LEVELS_PER_GAME = 3;
     private const int FIRST_RANK_MAP = 0;
 
-    private const int SCENE_HANGMAN = 5;
-    private const int SCENE_WORD_GAME = 6;
-    private const int SCENE_MATCH_GAME = 7;
-    private const int SCENE_DRAG_GAME = 8;
-
     /// <summary>
     /// Indexed by n / LEVELS_PER_GAME and by n % LEVELS_PER_GAME.
     /// </summary>
-    private static readonly int[] GAME_SCENES = { SCENE_HANGMAN, SCENE_WORD_GAME, SCENE_MATCH_GAME, SCENE_DRAG_GAME };
+    private static readonly int[] GAME_SCENES = { SceneChangeButton.SCENE_HANGMAN, SceneChangeButton.SCENE_WORD_GAME, SceneChangeButton.SCENE_MATCH_GAME, SceneChangeButton.SCENE_DRAG_GAME };
     private static readonly int[] LEVEL_LAST_MAPS = { 1, 3, 5 };
 
     public GameObject leaderboardPanel;

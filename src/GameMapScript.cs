@@ -26,10 +26,6 @@ public class GameMapScript : MainScript
     private const float FIRST_STAGE_Y = -3f;
     private const float LAST_STAGE_Y_ON_SCREEN = 3f;
 
-    private const int SCENE_JAMO_STUDY = 3;
-    private const int SCENE_WORD_STUDY = 4;
-    private const int SCENE_DRAG_GAME = 8;
-
     private const int POP_UP_WORD = 0;
     private const int POP_UP_HANGUL = 1;
 
@@ -164,10 +160,10 @@ public class GameMapScript : MainScript
             case Stage.TYPE_JAUM:
             case Stage.TYPE_MOUM:
             case Stage.TYPE_BATCHIM:
-                sceneButton.goStageFromWorldMap(SCENE_JAMO_STUDY);
+                sceneButton.goStageFromWorldMap(SceneChangeButton.SCENE_JAMO_STUDY);
                 break;
             case Stage.WORD_STUDY_TYPE:
-                sceneButton.goStageFromWorldMap(SCENE_WORD_STUDY);
+                sceneButton.goStageFromWorldMap(SceneChangeButton.SCENE_WORD_STUDY);
                 break;
             case Stage.DEFAULT:
                 // Game stages of word maps start from the slot, which shows no start button.
@@ -176,7 +172,7 @@ public class GameMapScript : MainScript
                     if (UserDataScript.getUserData().canPlayGame())
                     {
                         UserDataScript.getUserData().onStartStage();
-                        sceneButton.goStageFromWorldMap(SCENE_DRAG_GAME);
+                        sceneButton.goStageFromWorldMap(SceneChangeButton.SCENE_DRAG_GAME);
                     }
                     else
                     {

@@ -6,14 +6,16 @@ using UnityEngine;
 /// </summary>
 public class SceneChangeButton : TextNonDirectionPressButton
 {
-    private const int SCENE_GAME_MAP = 1;
-    private const int SCENE_WORLD_MAP = 2;
-    private const int SCENE_HANGMAN = 5;
-    private const int SCENE_WORD_GAME = 6;
-    private const int SCENE_MATCH_GAME = 7;
-    private const int SCENE_DRAG_GAME = 8;
-    private const int SCENE_CHALLENGE = 9;
-    private const int SCENE_MAIN = 10;
+    public const int SCENE_GAME_MAP = 1;
+    public const int SCENE_WORLD_MAP = 2;
+    public const int SCENE_JAMO_STUDY = 3;
+    public const int SCENE_WORD_STUDY = 4;
+    public const int SCENE_HANGMAN = 5;
+    public const int SCENE_WORD_GAME = 6;
+    public const int SCENE_MATCH_GAME = 7;
+    public const int SCENE_DRAG_GAME = 8;
+    public const int SCENE_CHALLENGE = 9;
+    public const int SCENE_MAIN = 10;
 
     /// <summary>
     /// True while the game stage being played was started again from its own lose pop-up; a stage
