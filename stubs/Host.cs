@@ -184,11 +184,11 @@ namespace UnityEngine
             {
                 if (!go.InScene || !go.activeInHierarchy) continue;
                 string where = "\"" + go.name + "\" (" + N(go.transform.position.x) + ", " + N(go.transform.position.y) + "): ";
+                MeshRenderer mesh = go.GetComponent<MeshRenderer>();
                 foreach (Component c in go.components)
                 {
                     TextMesh text = c as TextMesh;
                     SpriteRenderer sprite = c as SpriteRenderer;
-                    MeshRenderer mesh = go.GetComponent<MeshRenderer>();
                     if (text != null && (mesh == null || mesh.enabled))
                         s.Append("text " + where + (text.text ?? "").Replace("\n", "\\n") + "\n");
                     if (sprite != null && sprite.enabled && sprite.sprite != null)
