@@ -55,7 +55,8 @@ public class ComboCounterScript : MonoBehaviour {
                 }
             }
         }
-        // Hides the counter and destroys its digits after 0.5 s.
+        // Hides the counter and destroys its digits 0.5 s after the latest combo.
+        CancelInvoke ("goAway");
         Invoke ("goAway", 0.5f);
     }
 

@@ -173,7 +173,7 @@ public class FlipGameControllerScript : GameMainScript {
             } else if (cardSelected1.CardType == FlippableCardScript.TYPE_PICTURE) {
                 gameState = STATE_PICTURE_SELECTED;
             }
-            if (audioLose != null) {
+            if (audioFlip != null) {
                 AudioSource fs = GetComponent<AudioSource> ();
                 if (fs != null) {
                     fs.PlayOneShot (audioFlip);
@@ -188,7 +188,7 @@ public class FlipGameControllerScript : GameMainScript {
             } else {
                 Invoke ("onCorrectPair", CHECKING_TIME);
             }
-            if (audioLose != null) {
+            if (audioFlip != null) {
                 AudioSource fs = GetComponent<AudioSource> ();
                 if (fs != null) {
                     fs.PlayOneShot (audioFlip);
@@ -212,7 +212,7 @@ public class FlipGameControllerScript : GameMainScript {
         cardSelected2.onWrong();
         releaseCardHolders ();
         wrongAnimator.SetTrigger ("wrong");
-        if (audioLose != null) {
+        if (audioWrong != null) {
             AudioSource fs = GetComponent<AudioSource> ();
             if (fs != null) {
                 fs.PlayOneShot (audioWrong);
@@ -237,7 +237,7 @@ public class FlipGameControllerScript : GameMainScript {
 
         // Released last because the code above still uses both references.
         releaseCardHolders ();
-        if (audioLose != null) {
+        if (audioCardGone != null) {
             AudioSource fs = GetComponent<AudioSource> ();
             if (fs != null) {
                 fs.PlayOneShot (audioCardGone);

@@ -38,8 +38,8 @@ public class HangmanTesterScript : GameMainScript
     public bool IsOnWrong { get { return isOnWrong; } }
 
     /// <summary>
-    /// Returns the word count when there are at least 5 words, otherwise 5. With fewer than 5
-    /// words, a round can run out of words before it is won.
+    /// Returns the word count, so the round is won once every word is cleared, also with fewer
+    /// than 5 words.
     /// </summary>
     int getWinsInRound()
     {
@@ -49,7 +49,7 @@ public class HangmanTesterScript : GameMainScript
         }
         else
         {
-            return WINS_IN_ROUND;
+            return studyWords.Count;
         }
     }
 

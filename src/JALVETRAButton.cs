@@ -180,10 +180,12 @@ public abstract class JALVETRAButton : MonoBehaviour
         }
         else if (audioSource != null)
         {
-            // With both clickSound and audioSource set, the click plays twice, at the world origin
-            // and on audioSource. Nothing plays if audioSource is null.
-            AudioSource.PlayClipAtPoint(clickSound, new Vector3(0, 0, 0), 1.0f);
             audioSource.PlayOneShot(clickSound);
+        }
+        else
+        {
+            // Without an audioSource the click plays at the world origin.
+            AudioSource.PlayClipAtPoint(clickSound, new Vector3(0, 0, 0), 1.0f);
         }
     }
 

@@ -14,6 +14,7 @@ public class JamoMatching{
     protected const ushort UNICODE_HANGUL_COMPATIBLE_BASE = 0x3130;
     protected const ushort UNICODE_HANGUL_COMPATIBLE_LAST = 0x318F;
     private const char UNICODE_MOUM_BASE = 'ㅏ';
+    private const char UNICODE_JUNGSUNG_BASE = '\u1161';
     private const char UNICODE_JAUM_BASE = 'ᄀ';
     private const int IEUNG_NUMBER = 11;
     protected const int NUMBER_OF_CHOSUNG = 19;
@@ -137,8 +138,13 @@ public class JamoMatching{
             }
 
             //단어를 eum으로 나누고 저장해주기.
-            foreach (JamoMatching matching in JamoMatching.getMatchings(c)) {
-                builder.Append(matching.originalJamo);
+            List<JamoMatching> matchings = JamoMatching.getMatchings(c);
+            if (matchings == null) {
+                builder.Append(c);
+            } else {
+                foreach (JamoMatching matching in matchings) {
+                    builder.Append(matching.originalJamo);
+                }
             }
 
             count++;
@@ -213,13 +219,15 @@ public class JamoMatching{
             return null;
         }
         //Hangul Jamo수가 넘으면 Compatible로 분리
-        if (uWholeCharacter >= UNICODE_HANGUL_JAMO_BASE && uWholeCharacter <= UNICODE_HANGUL_JAMO_LAST) {
-            // A conjoining jamo in this block is treated as an initial consonant by its offset
-            // from the block start, so only offsets that are valid table rows can be looked up.
-            int ichoPosition = uWholeCharacter - UNICODE_HANGUL_JAMO_BASE;
-
-            Debug.Log("Icho:" + ichoPosition);
-            tempList.Add(getSung(POSITION_CHOSUNG, ichoPosition));
+        if (uWholeCharacter < UNICODE_HANGUL_BASE) {
+            // A single jamo (initial, medial or final, or a compatibility jamo folded by KD to its
+            // conjoining form) is looked up in the table by itself; one the table lacks gives null.
+            char jamo = normalizeCharacter(wholeCharacter + "", NORMALIZATIONFORM_KD)[0];
+            JamoMatching jamoMatching = matchings.Find(matching => matching.isMatching(jamo));
+            if (jamoMatching == null) {
+                return null;
+            }
+            tempList.Add(jamoMatching);
             return tempList;
         } else {
 
@@ -268,10 +276,11 @@ public class JamoMatching{
 
     public static char getIeungPlusMoumNormalized(char moum) {
         // This is the same formula with the ieung index written out, and the vowel is also
-        // normalized to KD before its offset is taken.
+        // normalized to KD, its conjoining form, before its offset from the first conjoining
+        // vowel is taken.
         return (char)(UNICODE_HANGUL_BASE + (UNICODE_JAUM_BASE + IEUNG_NUMBER - UNICODE_HANGUL_JAMO_BASE) * 
             28 * NUMBER_OF_JUNGSUNG + 
-            28 * (normalizeCharacter(moum + "", NORMALIZATIONFORM_KD)[0] - UNICODE_MOUM_BASE));
+            28 * (normalizeCharacter(moum + "", NORMALIZATIONFORM_KD)[0] - UNICODE_JUNGSUNG_BASE));
     }
 
     //자음 모음 받침을 새주는 것.

@@ -15,9 +15,9 @@ public class LectureHolderScript : MapVerticalScrollButton
     {
         lectures = new List<LectureScript>();
 
-        // Child order decides which lecture matches which index. An index out of range hides every
-        // lecture.
-        GetComponentsInChildren<LectureScript>(lectures);
+        // Child order decides which lecture matches which index, hidden lectures included. An index
+        // out of range hides every lecture.
+        lectures.AddRange(GetComponentsInChildren<LectureScript>(true));
 
         for (int i = 0; i < lectures.Count; i++)
         {

@@ -404,9 +404,9 @@ public class MoumsSetterScript : MainScript
 
         foreach (string jamoString in jamoStringList)
         {
-            // The sixth box starts the second page at the same x offsets as the first. The two
-            // pages are never shown together, so their boxes may overlap.
-            if (jamoCount == 5)
+            // Every sixth box starts a new page at the same x offsets as the first. Pages are never
+            // shown together, so their boxes may overlap.
+            if (jamoCount % BOXES_PER_PAGE == 0)
             {
                 widerJamo = 0;
                 instantiatedJamoBoxes.Clear();
@@ -419,7 +419,7 @@ public class MoumsSetterScript : MainScript
             float posX;
 
             if (jamoCount >= 5)
-                posX = transform.position.x + 1 + (jamoCount + widerJamo - 5) * MOUM_GAP;
+                posX = transform.position.x + 1 + (jamoCount % BOXES_PER_PAGE + widerJamo) * MOUM_GAP;
             else
                 posX = transform.position.x + 1 + (jamoCount + widerJamo) * MOUM_GAP;
 

@@ -41,6 +41,8 @@ public class PangPlayerScript : TextNonDirectionPressButton {
 
 	private const float POSITION_GAP_MAGNITUDE=0.1f;
 
+	private const int STAGE_NUMBER_NONE=-1;
+
 	private const int CHILD_IMAGE=0;
 	private const int CHILD_SPEECH=1;
 	private const int CHILD_FEET=2;
@@ -347,10 +349,9 @@ public class PangPlayerScript : TextNonDirectionPressButton {
 				if(!isTrue){
 					stun();
 					playStunSound();
+					playWrongSound();
 				}
 				else{
-					playWrongSound();
-
 					playBreakSound();
 				}
 			}
@@ -661,6 +662,7 @@ public class PangPlayerScript : TextNonDirectionPressButton {
 	}
 
 	public void goToThePositionInGameMap(Vector3 stagePositionToGo){
+		stageNumberToGo = STAGE_NUMBER_NONE;
 		onWalkTo (stagePositionToGo);
 	}
 
@@ -672,9 +674,11 @@ public class PangPlayerScript : TextNonDirectionPressButton {
 		switch(gameMode){
 		case MODE_GAME_MAP:
 			if(!isReachedMessageSent){
-				// The target is read again every step so it follows the stage position if that
-				// moves.
-				positionToMove = getPathPoint(stageNumberToGo);
+				// The target stage's position is read again every step so it follows the stage if
+				// that moves; a walk to a given position keeps that position.
+				if(stageNumberToGo!=STAGE_NUMBER_NONE){
+					positionToMove = getPathPoint(stageNumberToGo);
+				}
 				
 				Vector2 direction=(positionToMove-(Vector2)transform.position).normalized;
 				transform.Translate(direction*POSITION_GAP_MAGNITUDE);

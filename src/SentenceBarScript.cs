@@ -136,8 +136,7 @@ public class SentenceBarScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Compares the joined block text with the Korean characters only, so non-Korean blocks must
-    /// show empty text for a match.
+    /// Compares the joined text of the Korean blocks with the Korean characters of the sentence.
     /// </summary>
     public bool isCurrentSentenceCorrect()
     {
@@ -145,7 +144,10 @@ public class SentenceBarScript : MonoBehaviour {
 
         foreach (SentenceBlockScript block in sentenceBlocks)
         {
-            stringBuilder.Append(block.getText());
+            if (block.isKoreanText())
+            {
+                stringBuilder.Append(block.getText());
+            }
         }
 
         return stringBuilder.ToString().Equals(currentSentence);

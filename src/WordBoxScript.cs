@@ -29,7 +29,7 @@ public class WordBoxScript : TextBox {
 		speed = (Quaternion.Euler (0, 0, degree) * new Vector3 (1, 0, 0)).normalized;
 		SpriteRenderer sprite=GetComponentInChildren<SpriteRenderer>();
 		CircleCollider2D collider=GetComponent<CircleCollider2D>();
-		// The length is read here, before setWord sets the text.
+		// Start runs after setWord, so the length is the word's.
 		switch(GetComponentInChildren<TextMesh>().text.Length){
 			case 1:
 			case 2:

@@ -84,13 +84,21 @@ public class WritingKoreanControllerScript : MonoBehaviour {
         }
     }
 
+    /// <summary>
+    /// Returns null when no letter is active.
+    /// </summary>
     public WritingDotScript getCurrentDot()
     {
-        return getCurrentKorean().getCurrentDot();
+        WritingJamoScript korean = getCurrentKorean();
+        return korean == null ? null : korean.getCurrentDot();
     }
 
     public void resetCurrentDotsInKorean()
     {
-        getCurrentKorean().resetCurrentDots();
+        WritingJamoScript korean = getCurrentKorean();
+        if (korean != null)
+        {
+            korean.resetCurrentDots();
+        }
     }
 }

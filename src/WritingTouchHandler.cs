@@ -171,6 +171,7 @@ public class WritingTouchHandler : MonoBehaviour {
             // A point is added only when the position changed since the last read.
             if (isPositionMoved)
             {
+                isPositionMoved = false;
                 points.Add(currentPosition);
                 movePlayer(currentPosition);
             }

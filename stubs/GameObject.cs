@@ -191,6 +191,12 @@ namespace UnityEngine
         {
             World.invokes.Add(new World.PendingInvoke { target = this, method = methodName, due = World.scaledTime + time, order = World.invokeCounter++ });
         }
+
+        /// <summary>Drops this script's pending calls of the named method.</summary>
+        public void CancelInvoke(string methodName)
+        {
+            World.invokes.RemoveAll(pending => pending.target == this && pending.method == methodName);
+        }
     }
 
     // Finds messages by name as Unity does: any access, the most derived declaration only.

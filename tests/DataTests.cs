@@ -24,6 +24,10 @@ public class DataTests
         JamoMatching doubleFinal = JamoMatching.getMatchings('닭')[2];
         Assert.Equal("\u11AF\u11A8", doubleFinal.MatchingJamos);
         Assert.Null(JamoMatching.getMatchings('a'));
+        Assert.Equal("\u1100", Originals('ㄱ'));
+        Assert.Equal("\u1161", Originals('\u1161'));
+        Assert.Equal("\u11A8", Originals('\u11A8'));
+        Assert.Null(JamoMatching.getMatchings('\u1113'));
     }
 
     [Fact]
@@ -42,6 +46,8 @@ public class DataTests
         Assert.Equal("han guk", JamoMatching.getPronunciation("한국"));
         Assert.Equal("a i", JamoMatching.getPronunciation("아이"));
         Assert.Equal("\u1112\u1161\u11AB \u1100\u116E\u11A8", JamoMatching.getSeperation("한국"));
+        Assert.Equal("\u1112\u1161\u11AB   1", JamoMatching.getSeperation("한 1"));
+        Assert.Equal('아', JamoMatching.getIeungPlusMoumNormalized('ㅏ'));
     }
 
     [Fact]

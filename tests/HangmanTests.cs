@@ -72,6 +72,22 @@ public class HangmanTests
     }
 
     [Fact]
+    public void FewerThanFiveWordsAreWonOnceAllAreGuessed()
+    {
+        TestWorld.Reset();
+        WorldData worldData = WorldData.getInstance();
+        worldData.GameMaps[1].Stages[1].Studies.RemoveRange(2, 3);
+        worldData.setCorrectPlay();
+        worldData.setCurrentGameMap(1);
+        worldData.setCurrentStage(1);
+        Runner.Start("Hangman");
+        Guess(Word());
+        Play.Do("wait 1");
+        Guess(Word());
+        Assert.Equal("Win", Texts(Play.Screen(), "FinishTitleText").Single());
+    }
+
+    [Fact]
     public void RightKeyRevealsEveryBoxWithItsJamo()
     {
         StartStage();

@@ -121,6 +121,23 @@ public class JamoStudyTests
     }
 
     [Fact]
+    public void ThirdPageLettersSitWhereTheFirstPageOnesDo()
+    {
+        TestWorld.Reset();
+        WorldData worldData = WorldData.getInstance();
+        List<Stage> stages = worldData.GameMaps[0].Stages;
+        stages[0].Studies.AddRange(stages[1].Studies);
+        worldData.setCorrectPlay();
+        worldData.setCurrentGameMap(0);
+        worldData.setCurrentStage(0);
+        Runner.Start("JamoStudy");
+        List<Vector2> firstPage = Play.Where(Play.Screen(), "LetterButtonText");
+        Play.Do(Enumerable.Repeat("tap LessonNext", 10).ToArray());
+        Assert.Equal("ㅋㅌㅍㅎ", Texts(Play.Screen()));
+        Assert.Equal(firstPage.Take(4), Play.Where(Play.Screen(), "LetterButtonText"));
+    }
+
+    [Fact]
     public void VowelLessonTriedByNameShowsPartsAndPronunciation()
     {
         Play.Start("JamoStudy");
@@ -147,6 +164,9 @@ public class JamoStudyTests
         Assert.Equal("ㄱㄴㄹㅁㅂㅇ", Texts(screen, "LetterRowBoxText"));
         Assert.Equal("JaumBox", Play.Shown(screen, "LetterRowBoxImage")[0]);
         Assert.NotNull(Play.Text(screen, "LectureText5"));
+        Host.Find("Lectures").GetComponent<LectureHolderScript>().setCurrentLecture(0);
+        Assert.NotNull(Play.Text(Play.Screen(), "LectureText1"));
+        Assert.Null(Play.Text(Play.Screen(), "LectureText5"));
 
         OpenTracing();
         Assert.Equal("1/6", Play.Text(Play.Screen(), "PageNumber"));

@@ -165,6 +165,10 @@ public class MapTests
 
         Play.Do("tap 4 -3");
         Assert.Equal("", Shown(Play.Screen(), "StageTitle"));
+
+        Host.Find("Player").GetComponent<PangPlayerScript>().goToThePositionInGameMap(new Vector3(-1.5f, 0.5f, 0));
+        Play.Do("wait 1");
+        Assert.True((Host.Find("Player").transform.position - new Vector3(-1.5f, 0.5f, 0)).magnitude < 0.1f);
     }
 
     /// <summary>

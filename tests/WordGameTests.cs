@@ -24,6 +24,7 @@ public class WordGameTests
         Assert.DoesNotContain("): " + korean + "\n", screen);
         Assert.Contains("text \"Letter(Clone)\"", screen);
         Assert.Contains("sound Break", screen);
+        Assert.DoesNotContain("sound Wrong", screen);
         Assert.NotEqual(asked, Jumping.Said(screen));
     }
 
@@ -66,6 +67,7 @@ public class WordGameTests
 
         screen = Play.Screen();
         Assert.Contains("sound Stun", screen);
+        Assert.Contains("sound Wrong", screen);
         Assert.Contains("text \"Point\" (6, 4): 0\n", screen);
         Assert.Contains("): " + wrong + "\n", screen);
         Assert.Equal(x, Jumping.Player.transform.position.x);
