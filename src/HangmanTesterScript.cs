@@ -8,7 +8,6 @@ using System;
 /// </summary>
 public class HangmanTesterScript : GameMainScript
 {
-    private const int WINS_IN_ROUND = 5;
     private const int WORD_NUMBER_EMPTY = -1;
     private const int NUMBER_OF_BALOONS = 5;
 
@@ -43,14 +42,7 @@ public class HangmanTesterScript : GameMainScript
     /// </summary>
     int getWinsInRound()
     {
-        if (WINS_IN_ROUND <= studyWords.Count)
-        {
-            return studyWords.Count;
-        }
-        else
-        {
-            return studyWords.Count;
-        }
+        return studyWords.Count;
     }
 
     /// <summary>

@@ -416,12 +416,7 @@ public class MoumsSetterScript : MainScript
             {
                 widerJamo += 0.25f;
             }
-            float posX;
-
-            if (jamoCount >= 5)
-                posX = transform.position.x + 1 + (jamoCount % BOXES_PER_PAGE + widerJamo) * MOUM_GAP;
-            else
-                posX = transform.position.x + 1 + (jamoCount + widerJamo) * MOUM_GAP;
+            float posX = transform.position.x + 1 + (jamoCount % BOXES_PER_PAGE + widerJamo) * MOUM_GAP;
 
             if (jamoString.Length >= 2)
             {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,12 +9,17 @@ public class HangmanTests
     const string UNUSED_KEYS = "\u11AE\u11BD\u11BF\u11C0\u11C1";
 
     /// <summary>
-    /// Correct play: the first game stage of the first word map, started as the stage map starts it.
+    /// Correct play: the first game stage of the first word map, started as the stage map starts it,
+    /// after the change to the map's stages, when one is given.
     /// </summary>
-    static void StartStage()
+    static void StartStage(System.Action<List<Stage>> changeStages = null)
     {
         TestWorld.Reset();
         WorldData worldData = WorldData.getInstance();
+        if (changeStages != null)
+        {
+            changeStages(worldData.GameMaps[1].Stages);
+        }
         worldData.setCorrectPlay();
         worldData.setCurrentGameMap(1);
         worldData.setCurrentStage(1);
@@ -74,13 +80,7 @@ public class HangmanTests
     [Fact]
     public void FewerThanFiveWordsAreWonOnceAllAreGuessed()
     {
-        TestWorld.Reset();
-        WorldData worldData = WorldData.getInstance();
-        worldData.GameMaps[1].Stages[1].Studies.RemoveRange(2, 3);
-        worldData.setCorrectPlay();
-        worldData.setCurrentGameMap(1);
-        worldData.setCurrentStage(1);
-        Runner.Start("Hangman");
+        StartStage(stages => stages[1].Studies.RemoveRange(2, 3));
         Guess(Word());
         Play.Do("wait 1");
         Guess(Word());

@@ -9,12 +9,17 @@ using Xunit;
 public class JamoStudyTests
 {
     /// <summary>
-    /// Starts the lesson of a Hangul map stage as the stage map starts it.
+    /// Starts the lesson of a Hangul map stage as the stage map starts it, after the change to the
+    /// map's stages, when one is given.
     /// </summary>
-    static void StartStage(int stage)
+    static void StartStage(int stage, Action<List<Stage>> changeStages = null)
     {
         TestWorld.Reset();
         WorldData worldData = WorldData.getInstance();
+        if (changeStages != null)
+        {
+            changeStages(worldData.GameMaps[0].Stages);
+        }
         worldData.setCorrectPlay();
         worldData.setCurrentGameMap(0);
         worldData.setCurrentStage(stage);
@@ -123,14 +128,7 @@ public class JamoStudyTests
     [Fact]
     public void ThirdPageLettersSitWhereTheFirstPageOnesDo()
     {
-        TestWorld.Reset();
-        WorldData worldData = WorldData.getInstance();
-        List<Stage> stages = worldData.GameMaps[0].Stages;
-        stages[0].Studies.AddRange(stages[1].Studies);
-        worldData.setCorrectPlay();
-        worldData.setCurrentGameMap(0);
-        worldData.setCurrentStage(0);
-        Runner.Start("JamoStudy");
+        StartStage(0, stages => stages[0].Studies.AddRange(stages[1].Studies));
         List<Vector2> firstPage = Play.Where(Play.Screen(), "LetterButtonText");
         Play.Do(Enumerable.Repeat("tap LessonNext", 10).ToArray());
         Assert.Equal("ㅋㅌㅍㅎ", Texts(Play.Screen()));
