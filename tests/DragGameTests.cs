@@ -10,19 +10,6 @@ public class DragGameTests
     static readonly string[] Panels = { "ChoPanel", "JungPanel", "JongPanel" };
     const string AT = " \\(([^,]+), ([^)]+)\\)";
 
-    /// <summary>
-    /// The Hangul map's drag game stage started from the stage map (which clears hasRetried).
-    /// </summary>
-    static void StartStage()
-    {
-        TestWorld.Reset();
-        SceneChangeButton.hasRetried = false;
-        WorldData.getInstance().setCorrectPlay();
-        WorldData.getInstance().setCurrentGameMap(0);
-        WorldData.getInstance().setCurrentStage(6);
-        Runner.Start("DragGame");
-    }
-
     static void Drag(char jamo, string panel)
     {
         string screen = Play.Screen();
@@ -69,7 +56,7 @@ public class DragGameTests
     [Fact]
     public void WordsBuiltByDraggingScoreAndTheLastWinsShowsPointsAndStarsAndRecordsTheStage()
     {
-        StartStage();
+        TestWorld.StartStage("DragGame", 0, 6);
         Assert.Equal("1/5", Play.Text(Play.Screen(), "Page"));
         string initial = JamoMatching.getMatchings(Word()[0])[0].OriginalJamo.ToString();
         Vector2 panel = Play.Where(Play.Screen(), "ChoPanel")[0];
@@ -106,7 +93,7 @@ public class DragGameTests
     [Fact]
     public void LostGameOpensNothingAndOffersRetryWhileHeartsLastElseNext()
     {
-        StartStage();
+        TestWorld.StartStage("DragGame", 0, 6);
         UserDataScript user = UserDataScript.getUserData();
         Play.Do("wait 181");
         string screen = Play.Screen();

@@ -8,24 +8,6 @@ public class HangmanTests
     // Finals that no game word of the maps ends with.
     const string UNUSED_KEYS = "\u11AE\u11BD\u11BF\u11C0\u11C1";
 
-    /// <summary>
-    /// Correct play: the first game stage of the first word map, started as the stage map starts it,
-    /// after the change to the map's stages, when one is given.
-    /// </summary>
-    static void StartStage(System.Action<List<Stage>> changeStages = null)
-    {
-        TestWorld.Reset();
-        WorldData worldData = WorldData.getInstance();
-        if (changeStages != null)
-        {
-            changeStages(worldData.GameMaps[1].Stages);
-        }
-        worldData.setCorrectPlay();
-        worldData.setCurrentGameMap(1);
-        worldData.setCurrentStage(1);
-        Runner.Start("Hangman");
-    }
-
     static string[] Texts(string screen, string name)
     {
         return Play.Shown(screen, name, true).ToArray();
@@ -65,7 +47,7 @@ public class HangmanTests
     [Fact]
     public void GuessedWordScoresAndTheNextFollows()
     {
-        StartStage();
+        TestWorld.StartStage("Hangman", 1, 1);
         string word = Word();
         Guess(word);
         Assert.Equal("100", Texts(Play.Screen(), "Point").Single());
@@ -80,7 +62,7 @@ public class HangmanTests
     [Fact]
     public void FewerThanFiveWordsAreWonOnceAllAreGuessed()
     {
-        StartStage(stages => stages[1].Studies.RemoveRange(2, 3));
+        TestWorld.StartStage("Hangman", 1, 1, stages => stages[1].Studies.RemoveRange(2, 3));
         Guess(Word());
         Play.Do("wait 1");
         Guess(Word());
@@ -90,7 +72,7 @@ public class HangmanTests
     [Fact]
     public void RightKeyRevealsEveryBoxWithItsJamo()
     {
-        StartStage();
+        TestWorld.StartStage("Hangman", 1, 1);
         string word = Word();
         while (Parts(word).Length == Keys(word).Length)
         {
@@ -106,7 +88,7 @@ public class HangmanTests
     [Fact]
     public void WrongKeyBurstsABalloonAndFiveLose()
     {
-        StartStage();
+        TestWorld.StartStage("Hangman", 1, 1);
         string[] wrongKeys = UNUSED_KEYS.Select(part => part.ToString()).ToArray();
         Play.Do("wait 1", "tap " + wrongKeys[0]);
         string screen = Play.Screen();

@@ -8,24 +8,6 @@ using Xunit;
 
 public class JamoStudyTests
 {
-    /// <summary>
-    /// Starts the lesson of a Hangul map stage as the stage map starts it, after the change to the
-    /// map's stages, when one is given.
-    /// </summary>
-    static void StartStage(int stage, Action<List<Stage>> changeStages = null)
-    {
-        TestWorld.Reset();
-        WorldData worldData = WorldData.getInstance();
-        if (changeStages != null)
-        {
-            changeStages(worldData.GameMaps[0].Stages);
-        }
-        worldData.setCorrectPlay();
-        worldData.setCurrentGameMap(0);
-        worldData.setCurrentStage(stage);
-        Runner.Start("JamoStudy");
-    }
-
     static string Texts(string screen, string name = "LetterButtonText")
     {
         return string.Concat(Play.Shown(screen, name, true));
@@ -97,7 +79,7 @@ public class JamoStudyTests
     [Fact]
     public void ConsonantLessonPagesItsLettersAndOpensWritingOnceAllAreHeard()
     {
-        StartStage(0);
+        TestWorld.StartStage("JamoStudy", 0, 0);
         string screen = Play.Screen();
         Assert.Equal("자음", Play.Text(screen, "LessonTitle"));
         Assert.Equal("ㄱㄴㄷㄹㅁ", Texts(screen));
@@ -128,7 +110,7 @@ public class JamoStudyTests
     [Fact]
     public void ThirdPageLettersSitWhereTheFirstPageOnesDo()
     {
-        StartStage(0, stages => stages[0].Studies.AddRange(stages[1].Studies));
+        TestWorld.StartStage("JamoStudy", 0, 0, stages => stages[0].Studies.AddRange(stages[1].Studies));
         List<Vector2> firstPage = Play.Where(Play.Screen(), "LetterButtonText");
         Play.Do(Enumerable.Repeat("tap LessonNext", 10).ToArray());
         Assert.Equal("ㅋㅌㅍㅎ", Texts(Play.Screen()));
@@ -152,7 +134,7 @@ public class JamoStudyTests
     [Fact]
     public void PatchimLessonTeachesTheNextStageWordsAndTracesItsConsonants()
     {
-        StartStage(4);
+        TestWorld.StartStage("JamoStudy", 0, 4);
         string screen = Play.Screen();
         Assert.Equal("받침", Play.Text(screen, "LessonTitle"));
         Assert.Equal("책눈말밤밥", Texts(screen));
@@ -222,7 +204,7 @@ public class JamoStudyTests
     [Fact]
     public void LastLetterClearsTheStageAndOpensTheNext()
     {
-        StartStage(2);
+        TestWorld.StartStage("JamoStudy", 0, 2);
         OpenTracing();
         for (int letter = 1; letter < 5; letter++)
         {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -18,6 +19,24 @@ static class TestWorld
         SetStatic(typeof(GameMainScript), "currentLeaderboardId", null);
         SceneChangeButton.hasRetried = false;
         SetStatic(typeof(JamoMatching), "matchings", null);
+    }
+
+    /// <summary>
+    /// Correct play of a map's stage, started as the stage map starts it (a fresh start, not a
+    /// retry), after the change to the map's stages, when one is given.
+    /// </summary>
+    public static void StartStage(string sceneName, int gameMap, int stage, System.Action<List<Stage>> changeStages = null)
+    {
+        Reset();
+        WorldData worldData = WorldData.getInstance();
+        if (changeStages != null)
+        {
+            changeStages(worldData.GameMaps[gameMap].Stages);
+        }
+        worldData.setCorrectPlay();
+        worldData.setCurrentGameMap(gameMap);
+        worldData.setCurrentStage(stage);
+        Runner.Start(sceneName);
     }
 
     static void SetStatic(System.Type type, string field, object value)

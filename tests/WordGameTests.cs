@@ -8,11 +8,7 @@ public class WordGameTests
     [Fact]
     public void HittingTheAskedWordBreaksItIntoLettersAndScores()
     {
-        TestWorld.Reset();
-        WorldData.getInstance().setCorrectPlay();
-        WorldData.getInstance().setCurrentGameMap(1);
-        WorldData.getInstance().setCurrentStage(1);
-        Runner.Start("WordGame");
+        TestWorld.StartStage("WordGame", 1, 1);
         string screen = Play.Screen();
         string asked = Jumping.Said(screen);
         string korean = WorldData.getInstance().getStudiesForWordGame().Find(study => study.getEnglish() == asked).getKorean();
