@@ -148,16 +148,16 @@ public class MoumsSetterScript : MainScript
         {
             // Study kinds are 0 consonants, 1 vowels, 2 batchims. Consonants hide the separation
             // box, so setPronunciation skips writing to it.
-            case (0):
+            case JamoStudyController.STUDY_KIND_CONSONANT:
                 // consonants
                 jamoStrings = controller.getCurrentJamoStrings();
                 seperatedCharacterBox.setActive(false);
                 break;
-            case (1):
+            case JamoStudyController.STUDY_KIND_VOWEL:
                 // vowels
                 jamoStrings = controller.getCurrentJamoStrings();
                 break;
-            case (2):
+            case JamoStudyController.STUDY_KIND_PATCHIM:
                 // batchims
                 jamoStrings = controller.getNextBatchimStrings();
 
@@ -344,15 +344,15 @@ public class MoumsSetterScript : MainScript
         {
             switch (studyKind)
             {
-                case (0):
+                case JamoStudyController.STUDY_KIND_CONSONANT:
                     characters.Add(new KoreanCharacter
                         (JamoMatching.getNormalizedJaum(moumChar)));
                     break;
-                case (1):
+                case JamoStudyController.STUDY_KIND_VOWEL:
                     characters.Add(new KoreanCharacter
                         (JamoMatching.getIeungPlusMoum(moumChar)));
                     break;
-                case (2):
+                case JamoStudyController.STUDY_KIND_PATCHIM:
                     characters.Add(new KoreanCharacter
                         (moumChar));
                     break;
@@ -370,7 +370,7 @@ public class MoumsSetterScript : MainScript
         {
             switch (studyKind)
             {
-                case (0):
+                case JamoStudyController.STUDY_KIND_CONSONANT:
                     // Consonants and vowels use only the first char of each string, after
                     // normalizing it; batchims use the whole string.
                     string jamo = (JamoMatching.getNormalizedJaum(jamoString[0])).ToString();
@@ -378,12 +378,12 @@ public class MoumsSetterScript : MainScript
                     pronunciations.Add(JamoMatching.getPronunciation(jamo));
                     
                     break;
-                case (1):
+                case JamoStudyController.STUDY_KIND_VOWEL:
                     jamo = (JamoMatching.getIeungPlusMoum(jamoString[0])).ToString();
                     seperations.Add(JamoMatching.getSeperation(jamo));
                     pronunciations.Add(JamoMatching.getPronunciation(jamo));
                     break;
-                case (2):
+                case JamoStudyController.STUDY_KIND_PATCHIM:
                     seperations.Add(JamoMatching.getSeperation(jamoString));
                     pronunciations.Add(JamoMatching.getPronunciation(jamoString));
                     break;
