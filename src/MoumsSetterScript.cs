@@ -177,9 +177,9 @@ public class MoumsSetterScript : MainScript
         }
 
         // add audio files
-        foreach (Study s in controller.getStageStudies())
+        foreach (Study study in controller.getStageStudies())
         {
-            studyAudioPlayer.addAudio(WorldData.getInstance().getStudyIndex(s));
+            studyAudioPlayer.addAudio(WorldData.getInstance().getStudyIndex(study));
         }
 
         // One "heard" flag per letter, kept in the same order as jamoBoxes.
@@ -213,9 +213,9 @@ public class MoumsSetterScript : MainScript
         isJamoChecked[currentJamoNumber] = true;
         bool isAllChecked = true;
 
-        foreach (bool b in isJamoChecked)
+        foreach (bool isChecked in isJamoChecked)
         {
-            if (!b)
+            if (!isChecked)
             {
                 isAllChecked = false;
             }
@@ -292,17 +292,17 @@ public class MoumsSetterScript : MainScript
         // The button must be in jamoBoxes, or the index becomes -1.
         currentJamoNumber = jamoBoxes.IndexOf(buttonPressed);
         playCurrentAudio();
-        foreach (JamoButtonScript j in jamoBoxes)
+        foreach (JamoButtonScript jamoBox in jamoBoxes)
         {
-            if (j == buttonPressed)
+            if (jamoBox == buttonPressed)
             {
-                j.setSize(MOUM_LARGER);
-                j.setTextColor(colorOrange);
+                jamoBox.setSize(MOUM_LARGER);
+                jamoBox.setTextColor(colorOrange);
             }
-            else if (j.isActiveAndEnabled)
+            else if (jamoBox.isActiveAndEnabled)
             {
-                j.setSize(MOUM_SMALLER);
-                j.setTextColor(Color.black);
+                jamoBox.setSize(MOUM_SMALLER);
+                jamoBox.setTextColor(Color.black);
             }
         }
         setExtraBoxes(currentJamoNumber);
@@ -433,9 +433,9 @@ public class MoumsSetterScript : MainScript
             // up since the last reset. Every box of that row then moves 1 unit left.
             if (widerJamo >= 2.5f)
             {
-                foreach (JamoButtonScript ib in instantiatedJamoBoxes)
+                foreach (JamoButtonScript instantiatedJamoBox in instantiatedJamoBoxes)
                 {
-                    ib.transform.Translate(-1, 0, 0);
+                    instantiatedJamoBox.transform.Translate(-1, 0, 0);
                 }
             }
 
