@@ -23,7 +23,7 @@ public class WritingDotScript : MonoBehaviour {
     {
         isWorking = isToWorkInput;
 
-        ((SpriteRenderer)GetComponent<SpriteRenderer>()).enabled = isToWorkInput;
+        GetComponent<SpriteRenderer>().enabled = isToWorkInput;
     }
 
     /// <summary>
@@ -48,12 +48,12 @@ public class WritingDotScript : MonoBehaviour {
     public void deactivate()
     {
         this.gameObject.SetActive(false);
-        ((CircleCollider2D)GetComponent<CircleCollider2D>()).enabled = false;
+        GetComponent<CircleCollider2D>().enabled = false;
     }
 
     private void setActivation(bool isToActive)
     {
         this.gameObject.SetActive(isToActive);
-        ((CircleCollider2D)GetComponent<CircleCollider2D>()).enabled = isToActive;
+        GetComponent<CircleCollider2D>().enabled = isToActive;
     }
 }
