@@ -42,7 +42,7 @@ public class ComboCounterScript : MonoBehaviour {
             while (true) {
                 int digitNumber = currentComboNumber % 10;
                 currentComboNumber = currentComboNumber / 10;
-                GameObject newNumber = (GameObject)GameObject.Instantiate (comboNumberPrefab.gameObject);
+                GameObject newNumber = GameObject.Instantiate (comboNumberPrefab.gameObject);
                 ComboNumberScript newNumberScript = newNumber.GetComponent<ComboNumberScript> ();
                 newNumberScript.setComboNumber (digitNumber);
                 newNumber.transform.position = new Vector2 (numbersHolder.transform.position.x + currentDigit * POSITION_X_GAP, numbersHolder.transform.position.y + 0.1f);
