@@ -17,13 +17,13 @@ public class MoumListScript : MonoBehaviour {
 
         int index = 0;
 
-        char temp = ' ';
+        char previousCharacter = ' ';
 
         foreach (char character in moums)
         {
-            if (temp != character)
+            if (previousCharacter != character)
             {
-                temp = character;
+                previousCharacter = character;
 
                 GameObject moumObject = (GameObject) Instantiate(
                     moumBox.gameObject,
