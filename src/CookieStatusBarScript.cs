@@ -42,13 +42,13 @@ public class CookieStatusBarScript : MonoBehaviour {
 
         // y is negated because OnGUI's y axis points down while the world's points up. This only
         // lines up when the bar's world y is near the camera's centre.
-        Vector3 barBeginInputReal = Camera.main.WorldToScreenPoint(new Vector3(transform.position.x, -transform.position.y, transform.position.z));
+        Vector3 barBeginOnScreen = Camera.main.WorldToScreenPoint(new Vector3(transform.position.x, -transform.position.y, transform.position.z));
 
-        barBegin = new Vector2(barBeginInputReal.x, barBeginInputReal.y);
+        barBegin = new Vector2(barBeginOnScreen.x, barBeginOnScreen.y);
 
-        Vector3 barEndInputReal = Camera.main.WorldToScreenPoint(new Vector3(transform.position.x + BAR_LENGTH_IN_WORLD, -transform.position.y - BAR_HEIGHT_IN_WORLD, transform.position.z));
+        Vector3 barEndOnScreen = Camera.main.WorldToScreenPoint(new Vector3(transform.position.x + BAR_LENGTH_IN_WORLD, -transform.position.y - BAR_HEIGHT_IN_WORLD, transform.position.z));
 
-        barEnd = new Vector2(barEndInputReal.x, barEndInputReal.y);
+        barEnd = new Vector2(barEndOnScreen.x, barEndOnScreen.y);
 
         barWidth = barEnd.x - barBegin.x;
         barHeight = barBegin.y - barEnd.y;

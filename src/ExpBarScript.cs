@@ -28,10 +28,10 @@ public class ExpBarScript : MonoBehaviour {
     /// </summary>
     public void initExpBar(int expCurrentInput, int expFullInput) {
         //calculating progress bar size and position using screen point
-        Vector3 tempPosition = Camera.main.WorldToScreenPoint (new Vector3 (transform.position.x, -transform.position.y, transform.position.z));
-        barBegin = new Vector2 (tempPosition.x, tempPosition.y);
-        Vector3 tempEnd = Camera.main.WorldToScreenPoint (new Vector3 (transform.position.x + BAR_LENGTH_IN_WORLD, -transform.position.y-BAR_HEIGHT_IN_WORLD, transform.position.z));
-        barEnd = new Vector2 (tempEnd.x, tempEnd.y);
+        Vector3 barBeginOnScreen = Camera.main.WorldToScreenPoint (new Vector3 (transform.position.x, -transform.position.y, transform.position.z));
+        barBegin = new Vector2 (barBeginOnScreen.x, barBeginOnScreen.y);
+        Vector3 barEndOnScreen = Camera.main.WorldToScreenPoint (new Vector3 (transform.position.x + BAR_LENGTH_IN_WORLD, -transform.position.y-BAR_HEIGHT_IN_WORLD, transform.position.z));
+        barEnd = new Vector2 (barEndOnScreen.x, barEndOnScreen.y);
 
         barWidth = barEnd.x- barBegin.x;
         barHeight = barBegin.y - barEnd.y;
