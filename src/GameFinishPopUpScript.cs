@@ -16,7 +16,7 @@ public class GameFinishPopUpScript : TextNonDirectionPressButton {
 	/// Shows or hides the whole popup object, including its button.
 	/// </summary>
 	protected void setActive(bool isToSet) {
-		base.gameObject.SetActive(isToSet);
+		gameObject.SetActive(isToSet);
 	}
 
 	protected override void onButtonPressed() {
