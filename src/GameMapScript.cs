@@ -66,7 +66,7 @@ public class GameMapScript : MainScript
         stages = new List<GameMapStage>();
         for (int i = 0; i < gameMap.Stages.Count; i++)
         {
-            GameObject stageObject = (GameObject)Instantiate(stagePrefab);
+            GameObject stageObject = Instantiate(stagePrefab);
             stageObject.name = "Stage" + (i + 1);
             stageObject.transform.SetParent(map.transform);
             stageObject.transform.localPosition = new Vector3(i % 2 == 0 ? -STAGE_X : STAGE_X, getStageY(i), 0);
