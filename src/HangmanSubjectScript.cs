@@ -68,7 +68,7 @@ public class HangmanSubjectScript : MonoBehaviour
             return null;
         }
 
-        GameObject head = Instantiate(jamoBox) as GameObject;
+        GameObject head = Instantiate(jamoBox);
 
         head.transform.SetParent(instance.transform);
 
