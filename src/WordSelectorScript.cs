@@ -22,14 +22,14 @@ public class WordSelectorScript : MapVerticalScrollButton {
         int delta = 0;
         foreach (string word in wordsInput) {
 
-            GameObject temp = (GameObject)Instantiate(wordLine);
+            GameObject line = Instantiate(wordLine);
 
-            temp.transform.Translate(0, -delta + WORD_STUDY_SELECTOR_Y_ADDER, 0);
+            line.transform.Translate(0, -delta + WORD_STUDY_SELECTOR_Y_ADDER, 0);
 
-            temp.GetComponentInChildren<WordLineScript>().setTexts(word, main.gameObject);
+            line.GetComponentInChildren<WordLineScript>().setTexts(word, main.gameObject);
 
             // Under the map, so the line scrolls with the board.
-            temp.transform.SetParent(this.map.transform);
+            line.transform.SetParent(this.map.transform);
             delta++;
         }
     }
