@@ -52,12 +52,12 @@ public class JamoMatching{
         // assumes it has already run.
         if (matchings == null) {
             matchings = new List<JamoMatching>();
-            string[,] temp = CSVReader.SplitCsvGrid(jamoParsingCSV.text);
+            string[,] grid = CSVReader.SplitCsvGrid(jamoParsingCSV.text);
             // GetUpperBound gives the last column index, so with a strict less-than the final CSV
             // column is never read; the column order is the table row order that getSung relies
             // on.
-            for (int i = 0; i < temp.GetUpperBound(1); i++) {
-                matchings.Add(new JamoMatching(temp[0, i][0], temp[1, i], temp[2, i], int.Parse(temp[3, i])));
+            for (int i = 0; i < grid.GetUpperBound(1); i++) {
+                matchings.Add(new JamoMatching(grid[0, i][0], grid[1, i], grid[2, i], int.Parse(grid[3, i])));
             }
 
         }
@@ -236,7 +236,7 @@ public class JamoMatching{
             // Precomposed syllables are laid out as index = (cho * 21 + jung) * 28 + jong, so
             // dividing by 21*28 gives the initial consonant; for example 0xAC01 gives offset 1,
             // which is cho 0, jung 0, jong 1.
-            int ichoPosition = sungInfo / (NUMBER_OF_JUNGSUNG * 28);
+            int chosungPosition = sungInfo / (NUMBER_OF_JUNGSUNG * 28);
             sungInfo = sungInfo % (NUMBER_OF_JUNGSUNG * 28);
 
             int jungsungPosition = sungInfo / 28;
@@ -244,7 +244,7 @@ public class JamoMatching{
 
             int jongsungPosition = sungInfo;
 
-            tempList.Add(getSung(POSITION_CHOSUNG, ichoPosition));
+            tempList.Add(getSung(POSITION_CHOSUNG, chosungPosition));
             tempList.Add(getSung(POSITION_JUNGSUNG, jungsungPosition));
             // A final index of 0 means the syllable has no final consonant, so only two matchings
             // are added in that case.
