@@ -48,7 +48,7 @@ public class VerticalScrollScript : JALVETRAButton {
 		// Only the y part of the drag offset is used below; x and z stay where they are.
 		Vector3 interval = pressedPosition - positionInput;
 		
-		Vector3 airplaneMinusInterval = objectPressed - interval;
+		Vector3 objectMinusInterval = objectPressed - interval;
 		Vector3 playerMinusInterval = Vector3.zero;
 
 		if(player != null)
@@ -59,7 +59,7 @@ public class VerticalScrollScript : JALVETRAButton {
 		// Moves only while the list is still inside the limits; after a move it is pushed back
 		// onto the limit it overshot, and the player is shifted by the same amount.
 		if((scrollObject.transform.position.y <= upLimit && scrollObject.transform.position.y >= downLimit )) {
-			scrollObject.transform.position = new Vector3(scrollObject.transform.position.x, airplaneMinusInterval.y, scrollObject.transform.position.z);
+			scrollObject.transform.position = new Vector3(scrollObject.transform.position.x, objectMinusInterval.y, scrollObject.transform.position.z);
 			if(player != null)
 			{
 				player.transform.position = new Vector3(player.transform.position.x, playerMinusInterval.y, player.transform.position.z)   ;
@@ -83,8 +83,8 @@ public class VerticalScrollScript : JALVETRAButton {
 					player.transform.Translate(0, -scrollOutOfDownBound, 0);	
 				}
 			}
-		}else if(scrollObject.transform.position.y > airplaneMinusInterval.y) { // fix upper getting under the Limit
-			scrollObject.transform.position = new Vector3(scrollObject.transform.position.x, airplaneMinusInterval.y, scrollObject.transform.position.z);
+		}else if(scrollObject.transform.position.y > objectMinusInterval.y) { // fix upper getting under the Limit
+			scrollObject.transform.position = new Vector3(scrollObject.transform.position.x, objectMinusInterval.y, scrollObject.transform.position.z);
 			if(player != null)
 			{
 				player.transform.position = new Vector3(player.transform.position.x, playerMinusInterval.y, player.transform.position.z);
