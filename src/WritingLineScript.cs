@@ -25,22 +25,22 @@ public class WritingLineScript : MonoBehaviour {
     {
         dots = new List<WritingDotScript>();
 
-        WritingDotScript[] minimumDots = GetComponentsInChildren<WritingDotScript>();
+        WritingDotScript[] childDots = GetComponentsInChildren<WritingDotScript>();
         int count = 0;
 
-        float colorInputDecimal = depthInput;
+        float dotDepth = depthInput;
 
-        foreach (WritingDotScript dot in minimumDots)
+        foreach (WritingDotScript dot in childDots)
         {
-            Vector3 dotTransform = dot.transform.position;
-            dotTransform.z = colorInputDecimal;
-            dot.transform.position = dotTransform;
+            Vector3 dotPosition = dot.transform.position;
+            dotPosition.z = dotDepth;
+            dot.transform.position = dotPosition;
             count++;
             // Dots stay hidden until this line is activated.
             dot.setWorking(false);
             dots.Add(dot);
 
-            colorInputDecimal = colorInputDecimal + 0.01f;
+            dotDepth = dotDepth + 0.01f;
         }
     }
 
