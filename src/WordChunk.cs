@@ -15,9 +15,9 @@ public class WordChunk {
 	
 	public override string ToString()
 	{
-		StringBuilder directorySB = new StringBuilder();
-		directorySB.Append(originalWord);
+		StringBuilder builder = new StringBuilder();
+		builder.Append(originalWord);
 		
-		return directorySB.ToString();
+		return builder.ToString();
 	}
 }
