@@ -61,7 +61,7 @@ public class WordScene1Main : GameMainScript
     protected override void init()
     {
         // gameKind is set before base.init so the base setup sees this value.
-        gameKind = 0;
+        gameKind = GAME_KIND_DRAG;
         base.init(); //Call init
 
         isExampleFinished = false;
@@ -75,7 +75,7 @@ public class WordScene1Main : GameMainScript
         }
         else
         {
-            currentStudies = WorldData.getInstance().getCurrentStageForType(3).Studies;
+            currentStudies = WorldData.getInstance().getCurrentStageForType(Stage.WORD_STUDY_TYPE).Studies;
             randomOrder = RandomIntegerListGenerator.getRandomIntegerList(currentStudies.Count);
         }
 
@@ -132,18 +132,18 @@ public class WordScene1Main : GameMainScript
         // matchings pick the layout with a final slot.
         if (matchingsInput.Count < NUMBER_OF_SUNGS)
         {
-            switch (matchingsInput[1].getShape())
+            switch (matchingsInput[SUNG_JUNG].getShape())
             {
-                case 2:
+                case JamoMatching.SHAPE_MOUM_HORIZONTAL:
                     type = TYPE_MOUM_BELOW;
                     break;
-                case 1:
+                case JamoMatching.SHAPE_MOUM_VERTICAL:
                     type = TYPE_MOUM_RIGHT;
                     break;
-                case 3:
+                case JamoMatching.SHAPE_MOUM_VH:
                     type = TYPE_MOUM_BR;
                     break;
-                case 0:
+                case JamoMatching.SHAPE_JAUM:
                     // Shape 0 has no layout, so no panels or pieces are set up for this character.
                     Debug.LogError("MATCHING IS WRONG");
                     return;
@@ -151,18 +151,18 @@ public class WordScene1Main : GameMainScript
         }
         else
         {
-            switch (matchingsInput[1].getShape())
+            switch (matchingsInput[SUNG_JUNG].getShape())
             {
-                case 2:
+                case JamoMatching.SHAPE_MOUM_HORIZONTAL:
                     type = TYPE_MOUM_BELOW_WITH_JONG;
                     break;
-                case 1:
+                case JamoMatching.SHAPE_MOUM_VERTICAL:
                     type = TYPE_MOUM_RIGHT_WITH_JONG;
                     break;
-                case 3:
+                case JamoMatching.SHAPE_MOUM_VH:
                     type = TYPE_MOUM_BR_WITH_JONG;
                     break;
-                case 0:
+                case JamoMatching.SHAPE_JAUM:
                     Debug.LogError("MATCHING IS WRONG");
                     return;
             }
