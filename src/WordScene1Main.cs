@@ -216,13 +216,13 @@ public class WordScene1Main : GameMainScript
             List<int> sungRandomNumbers = RandomIntegerListGenerator.getRandomIntegerList(sungs[i].Count).GetRange(0, howMany);
 
             //Check contained Correct answer
-            StringBuilder b = new StringBuilder();
+            StringBuilder randomNumbersText = new StringBuilder();
             
-            foreach (int randomOrder in sungRandomNumbers)
+            foreach (int hintPosition in sungRandomNumbers)
             {
-                b.Append(randomOrder);
+                randomNumbersText.Append(hintPosition);
             }
-            Debug.Log("RandomNumbers " + i + " : " + b.ToString());
+            Debug.Log("RandomNumbers " + i + " : " + randomNumbersText.ToString());
 
             // The correct piece is located by jamo, then forced into the shown set if the random
             // pick missed it, replacing a random slot.
@@ -242,18 +242,18 @@ public class WordScene1Main : GameMainScript
             }
 
 
-            foreach (int randomOrder in sungRandomNumbers)
+            foreach (int hintPosition in sungRandomNumbers)
             {
-                currentSungs[i].Add(sungs[i][randomOrder]);
-                Debug.Log("RandomNumber " + i + " : " + randomOrder);
+                currentSungs[i].Add(sungs[i][hintPosition]);
+                Debug.Log("RandomNumber " + i + " : " + hintPosition);
             }
             int count = 0;
 
-            foreach (int randomOrder in sungRandomNumbers)
+            foreach (int hintPosition in sungRandomNumbers)
             {
                 // Each position gets its own row: row i sits Y_GAP*(i-1) from the scene origin, so
                 // initials sit above it and finals below, with pieces spaced X_GAP apart.
-                sungs[i][randomOrder].transform.position = new Vector3(transform.position.x + X_GAP * count,
+                sungs[i][hintPosition].transform.position = new Vector3(transform.position.x + X_GAP * count,
                                                                         transform.position.y - Y_GAP * (i - 1),
                                                                         transform.position.z);
                 count++;
