@@ -21,7 +21,7 @@ public class WordScene1Main : GameMainScript
     public const int SUNG_JUNG = 1;
     public const int SUNG_JONG = 2;
 
-    private const int NUMBER_OF_DRAG_EXAMPLE = 2;
+    private const int NUMBER_OF_SUNGS_WITHOUT_JONG = 2;
     private const float X_GAP = 1.5f;
     private const float Y_GAP = 1.7f;
     private const int NUMBER_OF_SUNGS = 3;
@@ -269,9 +269,9 @@ public class WordScene1Main : GameMainScript
         }
         // With no final consonant, all final pieces are hidden since the loop above never touched
         // that row.
-        if (sungsInput.Count <= NUMBER_OF_DRAG_EXAMPLE)
+        if (sungsInput.Count <= NUMBER_OF_SUNGS_WITHOUT_JONG)
         {
-            foreach (DraggableJamoScript jamo in sungs[NUMBER_OF_DRAG_EXAMPLE])
+            foreach (DraggableJamoScript jamo in sungs[SUNG_JONG])
             {
                 jamo.gameObject.SetActive(false);
             }
