@@ -139,7 +139,7 @@ public class HangmanTesterScript : GameMainScript
         if (isGameFinished())
             return;
 
-        bool isTrue = false;
+        bool isCorrectKey = false;
 
         // Any hidden box whose text equals the key is revealed, so one key can clear several jamo
         // at once.
@@ -148,13 +148,13 @@ public class HangmanTesterScript : GameMainScript
             GameObject textbox = subject.transform.GetChild(i).gameObject;
             if (textbox.GetComponent<TextBox>().getText().Equals(keyClicked))
             {
-                isTrue = true;
+                isCorrectKey = true;
                 numberOfRemovedJamo++;
                 textbox.GetComponent<TextBox>().showText();
             }
         }
 
-        if (isTrue)
+        if (isCorrectKey)
         {
             // The word is done when every child box has been revealed, which relies on the
             // subject's children being only jamo boxes.
