@@ -25,19 +25,19 @@ public class JamoChunk {
 	/// </summary>
 	public override string ToString()
 	{
-		StringBuilder directorySB = new StringBuilder();
-		directorySB.Append(matching.OriginalJamo).Append(" : ");
+		StringBuilder stringBuilder = new StringBuilder();
+		stringBuilder.Append(matching.OriginalJamo).Append(" : ");
 		
 		int index = 0;
-		foreach (char ch2 in matching.MatchingJamos) {
-		    directorySB.Append(ch2);
+		foreach (char jamo in matching.MatchingJamos) {
+		    stringBuilder.Append(jamo);
 			index++;
 			
 			// Adds a separator only between items, so an empty MatchingJamos gives just "x : ".
 			if(index < matching.MatchingJamos.Length)
-				directorySB.Append("+");
+				stringBuilder.Append("+");
 		}
 		
-		return directorySB.ToString();
+		return stringBuilder.ToString();
 	}
 }
