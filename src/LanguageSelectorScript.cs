@@ -16,20 +16,20 @@ public class LanguageSelectorScript : MapVerticalScrollButton {
         int delta = 0;
         foreach (string s in wordsInput) {
 
-            GameObject temp = (GameObject)Instantiate(languageBox);
+            GameObject languageBoxInstance = Instantiate(languageBox);
 
             //포지션 설정.
-            temp.transform.Translate(0, -delta + WORD_STUDY_SELECTOR_Y_ADDER, 0);
+            languageBoxInstance.transform.Translate(0, -delta + WORD_STUDY_SELECTOR_Y_ADDER, 0);
 
             //텍스트와 버튼 설정
-            temp.GetComponentInChildren<TextScript>().setText(s);
+            languageBoxInstance.GetComponentInChildren<TextScript>().setText(s);
             // The loop counter serves both as the vertical offset and as the language number, so
             // the list order sets each language's id.
-            temp.GetComponentInChildren<LanguageCheckerScript>().setLanguageNumber(delta);
+            languageBoxInstance.GetComponentInChildren<LanguageCheckerScript>().setLanguageNumber(delta);
 
             //맵이라는 이름에 넣으면 됨. 스크롤 버튼과 같이 이동할 수 있어야 하므로.
-            temp.transform.SetParent(this.map.transform);
-            languageBoxList.Add(temp);
+            languageBoxInstance.transform.SetParent(this.map.transform);
+            languageBoxList.Add(languageBoxInstance);
             delta++;
         }
 
