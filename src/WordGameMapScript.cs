@@ -27,7 +27,7 @@ public class WordGameMapScript : GameMainScript {
 		                      ((i+1)*(CREATE_BOX_X_END-CREATE_BOX_X_BEGIN)/NUMBER_OF_WORDS_FOR_PLAY))
 			+CREATE_BOX_X_BEGIN;
 		float y=Random.Range (CREATE_BOX_Y_BEGIN, CREATE_BOX_Y_END);
-		GameObject pressBox=Instantiate(wordBoxObject) as GameObject;
+		GameObject pressBox=Instantiate(wordBoxObject);
 		pressBox.transform.position = new Vector2(x, y);
 		pressBox.GetComponent<WordBoxScript>().setWord(gameObject, word);
 	}
