@@ -80,12 +80,12 @@ public class SentenceGameMapScript : GameMainScript
 
         foreach (char koreanCharacter in korean)
         {
-            SentenceKoreanCharacter temp = new SentenceKoreanCharacter(koreanCharacter, index);
-            sentenceBar.makeBlock(temp);
-            if (JamoMatching.isKorean(temp.Korean))
+            SentenceKoreanCharacter sentenceCharacter = new SentenceKoreanCharacter(koreanCharacter, index);
+            sentenceBar.makeBlock(sentenceCharacter);
+            if (JamoMatching.isKorean(sentenceCharacter.Korean))
             {
                 // Only Korean characters float; the rest sit fixed in the bar.
-                makeFloatingBlock(temp, sequenceNumbers[index], korean.Length);
+                makeFloatingBlock(sentenceCharacter, sequenceNumbers[index], korean.Length);
             }
             index++;
         }
@@ -108,9 +108,9 @@ public class SentenceGameMapScript : GameMainScript
 
     private void onFloatingBlockHit(SentenceKoreanCharacter koreanCharacter)
     {
-        int currentReturn = sentenceBar.onBlockHit(koreanCharacter);
+        int blockState = sentenceBar.onBlockHit(koreanCharacter);
 
-        switch(currentReturn) {
+        switch(blockState) {
             case SentenceBarScript.BLOCK_STATE_COMPLETE_CORRECT:
                 finishText.SetActive(true);
                 isFinished = true;
