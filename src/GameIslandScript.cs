@@ -19,7 +19,7 @@ public class GameIslandScript : TextNonDirectionPressButton
 		}
 	}
 	int gameMapNumber;
-	bool setter = false;
+	bool isIslandSet = false;
 
 	DiaCheckerScript diaChecker;
 
@@ -31,7 +31,7 @@ public class GameIslandScript : TextNonDirectionPressButton
 	public void setIsland(int idInput, string textInput, bool isOn, bool isDiaSpent, int maxStar, int currentStar)
 	{
 		// Records that setIsland ran; isSet lets callers skip islands already configured.
-		setter = true;
+		isIslandSet = true;
 
 		gameMapNumber = idInput;
 		setText(textInput);
@@ -50,7 +50,7 @@ public class GameIslandScript : TextNonDirectionPressButton
 
 	public bool isSet()
 	{
-		return setter;
+		return isIslandSet;
 	}
 
 	public void
