@@ -7,19 +7,19 @@ public class RandomIntegerListGenerator : MonoBehaviour {
     /// </summary>
     public static int[] getRandomIntegerArray(int size)
     {
-        List<int> temp = new List<int>();
+        List<int> remainingNumbers = new List<int>();
         for (int i = 0; i < size; i++)
         {
-            temp.Add(i);
+            remainingNumbers.Add(i);
         }
-        int[] result = new int[temp.Count];
+        int[] result = new int[remainingNumbers.Count];
         for (int i = 0; i < result.Length; i++)
         {
             // The int overload of Random.Range excludes the maximum, so pickedIndex is always a
             // valid index.
-            int pickedIndex = UnityEngine.Random.Range(0, temp.Count);
-            result[i] = temp[pickedIndex];
-            temp.RemoveAt(pickedIndex);
+            int pickedIndex = UnityEngine.Random.Range(0, remainingNumbers.Count);
+            result[i] = remainingNumbers[pickedIndex];
+            remainingNumbers.RemoveAt(pickedIndex);
         }
         return result;
     }
@@ -29,21 +29,21 @@ public class RandomIntegerListGenerator : MonoBehaviour {
     /// </summary>
     public static List<int> getRandomIntegerList(int size)
     {
-        List<int> temp = new List<int>();
+        List<int> remainingNumbers = new List<int>();
         for (int i = 0; i < size; i++)
         {
-            temp.Add(i);
+            remainingNumbers.Add(i);
         }
         List<int> result = new List<int>();
-        for (int i = 0; i < temp.Count; i++)
+        for (int i = 0; i < remainingNumbers.Count; i++)
         {
             result.Add(-1);
         }
         for (int i = 0; i < result.Count; i++)
         {
-            int pickedIndex = UnityEngine.Random.Range(0, temp.Count);
-            result[i] = temp[pickedIndex];
-            temp.RemoveAt(pickedIndex);
+            int pickedIndex = UnityEngine.Random.Range(0, remainingNumbers.Count);
+            result[i] = remainingNumbers[pickedIndex];
+            remainingNumbers.RemoveAt(pickedIndex);
         }
         return result;
     }
