@@ -85,9 +85,9 @@ public class JALVETRAScore {
 			
 		// The power is cast to int, so this only works while numBegins stays within int range.
 		long dividedScoreByBegins = wholeScoreInput % (int)Mathf.Pow(TEN_TO_GET_POWER, numBegins);
-		int badgeNumParsed = (int)(dividedScoreByBegins / Mathf.Pow(TEN_TO_GET_POWER, numEnds));
+		int propertyNumber = (int)(dividedScoreByBegins / Mathf.Pow(TEN_TO_GET_POWER, numEnds));
 		
-		return badgeNumParsed;
+		return propertyNumber;
 	}
 	
 	/// <summary>
