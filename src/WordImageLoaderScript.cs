@@ -11,6 +11,6 @@ public class WordImageLoaderScript : MonoBehaviour {
     public Sprite getSprite(int spriteIndex)
     {
         string relativePath = PATH_WORD_PICTURES + (spriteIndex + 1).ToString();
-        return Resources.Load<Sprite>(relativePath) as Sprite;
+        return Resources.Load<Sprite>(relativePath);
     }
 }
