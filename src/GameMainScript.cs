@@ -70,11 +70,11 @@ public abstract class GameMainScript : MainScript {
 		// Ranked and normal runs send sceneButton to different scenes.
 		if(isRank)
 		{
-			sceneButton.setSceneToGo(9);
+			sceneButton.setSceneToGo(SceneChangeButton.SCENE_CHALLENGE);
 		}
 		else
 		{
-			sceneButton.setSceneToGo(1);
+			sceneButton.setSceneToGo(SceneChangeButton.SCENE_GAME_MAP);
 		}
 	}
 
@@ -194,8 +194,8 @@ public abstract class GameMainScript : MainScript {
 			//score
 			int score = (normalPoint + comboPoint) * rankDifficulty;
 			//submit score
-			JALVETRALeaderboardController from = GetComponent<JALVETRALeaderboardController>();
-			from.reportScore(score, UserDataScript.getUserData().getBadgeLevel(), UserDataScript.getUserData().getCountryNumber(), currentLeaderboardId);
+			JALVETRALeaderboardController leaderboardController = GetComponent<JALVETRALeaderboardController>();
+			leaderboardController.reportScore(score, UserDataScript.getUserData().getBadgeLevel(), UserDataScript.getUserData().getCountryNumber(), currentLeaderboardId);
 			
 			rankFinishPopUp.setPopUpActive(true);
 			rankFinishPopUp.setScoreTexts(normalPoint, comboPoint, rankDifficulty, score);
@@ -233,8 +233,8 @@ public abstract class GameMainScript : MainScript {
 			//score
 			int score = (normalPoint + comboPoint) *  rankDifficulty;
 			//submit score
-			JALVETRALeaderboardController from = GetComponent<JALVETRALeaderboardController>();
-			from.reportScore(score, UserDataScript.getUserData().getBadgeLevel(), UserDataScript.getUserData().getCountryNumber(), currentLeaderboardId );
+			JALVETRALeaderboardController leaderboardController = GetComponent<JALVETRALeaderboardController>();
+			leaderboardController.reportScore(score, UserDataScript.getUserData().getBadgeLevel(), UserDataScript.getUserData().getCountryNumber(), currentLeaderboardId );
 
 			rankFinishPopUp.setPopUpActive(true);
 			rankFinishPopUp.setScoreTexts(normalPoint, comboPoint,rankDifficulty ,score);
@@ -351,7 +351,7 @@ public abstract class GameMainScript : MainScript {
 		if(isRank)
 			return;
 		WorldData wd = WorldData.getInstance();
-		Stage currentStage = wd.getCurrentStageForType(0);
+		Stage currentStage = wd.getCurrentStageForType(Stage.DEFAULT);
 		UserDataScript.getUserData().onFinishGameStage(wd.getCurrentStageName(), wd.getCurrentGameMap().GameMapId, wd.CurrentStageNumberInGameMap, false, (int) timer.getTimePassed(), SceneChangeButton.hasRetried, wordsCleared, getCurrentGamePoint(), currentStage.StageId, 0);
 	}
 
@@ -362,7 +362,7 @@ public abstract class GameMainScript : MainScript {
 		if(isRank)
 			return;
 		WorldData wd = WorldData.getInstance();
-		Stage currentStage = wd.getCurrentStageForType(0);
+		Stage currentStage = wd.getCurrentStageForType(Stage.DEFAULT);
 		UserDataScript.getUserData().onFinishGameStage(wd.getCurrentStageName(), wd.getCurrentGameMap().GameMapId, wd.CurrentStageNumberInGameMap, true, (int) timer.getTimePassed(), SceneChangeButton.hasRetried, wordCleared, scoreInput, currentStage.StageId, starInput);
 	}
 }
