@@ -67,14 +67,14 @@ public class GameMapStagePopUpScript : PopUpBackgroundButtonScript {
 		// the press.
 		switch (slot.getState())
 		{
-		case 0:
+		case RandomGameSlotScript.STATE_SLOT_NONE:
 			base.onButtonPressed();
 			break;
-		case 1:
+		case RandomGameSlotScript.STATE_SLOT_ROLL:
 			break;
-		case 2:
+		case RandomGameSlotScript.STATE_SLOT_STOP:
 			break;
-		case 3:
+		case RandomGameSlotScript.STATE_SLOT_EXIT:
 			break;
 		default:
 			break;
