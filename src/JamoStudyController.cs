@@ -46,13 +46,13 @@ public class JamoStudyController : MainScript {
         else {
             switch (studyKindForTest)
             {
-                case 0:
+                case STUDY_KIND_CONSONANT:
                     currentStage = worldData.getCurrentStageForType(Stage.TYPE_JAUM);
                     break;
-                case 1:
+                case STUDY_KIND_VOWEL:
                     currentStage = worldData.getCurrentStageForType(Stage.TYPE_MOUM);
                     break;
-                case 2:
+                case STUDY_KIND_PATCHIM:
                     currentStage = worldData.getCurrentStageForType(Stage.TYPE_BATCHIM);
                     break;
             }
