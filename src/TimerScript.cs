@@ -39,28 +39,28 @@ public class TimerScript : TextScript {
 	public void setGameTime(int gameKind, bool isRankInput){
 
 		switch (gameKind) {
-		case 0:
+		case MainScript.GAME_KIND_DRAG:
 			if (isRankInput == true) {
 				this.gameTime = TIME_RANK;
 			} else {
 				this.gameTime = TIME_EASY_180;
 			}
 			break;
-		case 1:
+		case MainScript.GAME_KIND_HANGMAN:
 			if (isRankInput == true) {
 				this.gameTime = TIME_RANK;
 			} else {
 				this.gameTime = TIME_EASY_180;
 			}
 			break;
-		case 2:
+		case MainScript.GAME_KIND_JUMP:
 			if (isRankInput == true) {
 				this.gameTime = TIME_RANK;
 			} else {
 				this.gameTime = TIME_WORD_GAME;
 			}
 			break;
-		case 5:
+		case MainScript.GAME_KIND_MATCH:
 			if (isRankInput == true) {
 				this.gameTime = TIME_RANK;
 			} else {
@@ -103,16 +103,16 @@ public class TimerScript : TextScript {
 	/// </summary>
 	public void onRankWordCleared(int gameKind){
 		switch (gameKind) {
-		case 0:
+		case MainScript.GAME_KIND_DRAG:
 			this.gameTime += TIME_ADDED_ON_CORRECT_DRAG;
 			break;
-		case 1:
+		case MainScript.GAME_KIND_HANGMAN:
 			this.gameTime += TIME_ADDED_ON_CORRECT_HANGMAN;
 			break;
-		case 2:
+		case MainScript.GAME_KIND_JUMP:
 			this.gameTime += TIME_ADDED_ON_CORRECT_JUMP;
 			break;
-		case 5:
+		case MainScript.GAME_KIND_MATCH:
 			this.gameTime += TIME_ADDED_ON_CORRECT_MATCH;
 			break;
 		}
@@ -148,7 +148,7 @@ public class TimerScript : TextScript {
 			if (0 < passedTime) {
 				int gameKind = main.getGameKind ();
 				switch (gameKind) {
-				case 1:
+				case MainScript.GAME_KIND_HANGMAN:
 					main.GetComponent<HangmanTesterScript> ().onSecondPassed (passedTime);
 					break;
                         default:
