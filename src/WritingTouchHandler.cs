@@ -90,9 +90,9 @@ public class WritingTouchHandler : MonoBehaviour {
 
         if (dot != null)
         {
-            Vector3 dotTransform = dot.transform.position;
+            Vector3 dotPosition = dot.transform.position;
 
-            player.transform.position = new Vector3(dotTransform.x, dotTransform.y, player.transform.position.z);
+            player.transform.position = new Vector3(dotPosition.x, dotPosition.y, player.transform.position.z);
         }
     }
     
@@ -316,9 +316,9 @@ public class WritingTouchHandler : MonoBehaviour {
 
         if (dot != null)
         {
-            Vector3 dotTransform = dot.transform.position;
+            Vector3 dotPosition = dot.transform.position;
 
-            player.transform.position = new Vector3(dotTransform.x, dotTransform.y, player.transform.position.z);
+            player.transform.position = new Vector3(dotPosition.x, dotPosition.y, player.transform.position.z);
         }
     }
 
@@ -375,13 +375,13 @@ public class WritingTouchHandler : MonoBehaviour {
     {
         switch (controller.getStudyKind())
         {
-            case (0):
+            case (JamoStudyController.STUDY_KIND_CONSONANT):
                         studyAudioPlayer.playAudio(currentJamoIndex);
                 break;
-            case (1):
+            case (JamoStudyController.STUDY_KIND_VOWEL):
                         studyAudioPlayer.playAudio(currentJamoIndex);
                 break;
-            case (2):
+            case (JamoStudyController.STUDY_KIND_PATCHIM):
                 // Batchim stages 22, 24 and 26 play a fixed clip; other stages play by letter
                 // index.
                 switch (WorldData.getInstance().CurrentStageNumberInGameMap)
