@@ -46,7 +46,7 @@ public class FlipGameControllerScript : GameMainScript {
     }
 
     protected override void init() {
-        gameKind = 5;
+        gameKind = GAME_KIND_MATCH;
         base.init ();
         gameState = STATE_NOT_SELECTED;
         cardSelected1 = null;
