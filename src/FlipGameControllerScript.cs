@@ -103,7 +103,7 @@ public class FlipGameControllerScript : GameMainScript {
         } else if (restWords <= 4) {
             cardsPerLine = restWords;
         } else {
-            cardsPerLine = 4;
+            cardsPerLine = CARDS_PER_LINE_DEFAULT;
         }
 
         //getting studyWords for each line
