@@ -72,8 +72,7 @@ public class FlipGameControllerScript : GameMainScript {
         //random order for studyWordsForRound
         randomOrder = RandomIntegerListGenerator.getRandomIntegerArray (studyWords.Count);
         for (int i = 0; i < studyWords.Count; i++) {
-            StudyWord newlog = studyWords[randomOrder[i]];
-            studyWordsForRound.Add(newlog);
+            studyWordsForRound.Add(studyWords[randomOrder[i]]);
         }
 
         cards = new List<FlippableCardScript> ();
@@ -117,7 +116,7 @@ public class FlipGameControllerScript : GameMainScript {
         for (int i = 0; i < LINES; i++) {
             //generating cards
             for(int n=0;n<cardsPerLine;n++) {
-                GameObject card = (GameObject)Instantiate(flippableCardPrefab);
+                GameObject card = Instantiate(flippableCardPrefab);
                 cards.Add (card.GetComponent<FlippableCardScript> ());
             }
 
