@@ -121,13 +121,13 @@ public class FlipGameControllerScript : GameMainScript {
             }
 
             //getting random order for cards
-            int[] randomOrder = RandomIntegerListGenerator.getRandomIntegerArray (cardsPerLine);
-            foreach (int ran in randomOrder) {
+            int[] cardOrder = RandomIntegerListGenerator.getRandomIntegerArray (cardsPerLine);
+            foreach (int ran in cardOrder) {
                 Debug.Log ("random : " + ran);
             }
             Debug.Log ("over");
             for (int n = 0; n < cardsPerLine; n++) {
-                int randomNumber = randomOrder [n];
+                int randomNumber = cardOrder [n];
                 // randomNumber becomes the CardNumber on both lines, so a word card and its
                 // picture share it. That shared number is what a match compares. IndexOf returns
                 // the first equal entry.
