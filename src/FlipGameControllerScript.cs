@@ -159,8 +159,8 @@ public class FlipGameControllerScript : GameMainScript {
         return null;
     }
 
-    private Sprite getSpriteImage(int wordIndexIndex) {
-        return GetComponent<WordImageLoaderScript> ().getSprite (wordIndexIndex);
+    private Sprite getSpriteImage(int studyIndex) {
+        return GetComponent<WordImageLoaderScript> ().getSprite (studyIndex);
     }
 
     //getting text and image's word card's number and figure out whether they are same or not
