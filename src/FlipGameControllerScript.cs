@@ -173,9 +173,9 @@ public class FlipGameControllerScript : GameMainScript {
                 gameState = STATE_PICTURE_SELECTED;
             }
             if (audioFlip != null) {
-                AudioSource fs = GetComponent<AudioSource> ();
-                if (fs != null) {
-                    fs.PlayOneShot (audioFlip);
+                AudioSource audioSource = GetComponent<AudioSource> ();
+                if (audioSource != null) {
+                    audioSource.PlayOneShot (audioFlip);
                 }
             }
         } else if (cardSelected2 == null) {
@@ -188,9 +188,9 @@ public class FlipGameControllerScript : GameMainScript {
                 Invoke ("onCorrectPair", CHECKING_TIME);
             }
             if (audioFlip != null) {
-                AudioSource fs = GetComponent<AudioSource> ();
-                if (fs != null) {
-                    fs.PlayOneShot (audioFlip);
+                AudioSource audioSource = GetComponent<AudioSource> ();
+                if (audioSource != null) {
+                    audioSource.PlayOneShot (audioFlip);
                 }
             }
         } else {
@@ -212,9 +212,9 @@ public class FlipGameControllerScript : GameMainScript {
         releaseCardHolders ();
         wrongAnimator.SetTrigger ("wrong");
         if (audioWrong != null) {
-            AudioSource fs = GetComponent<AudioSource> ();
-            if (fs != null) {
-                fs.PlayOneShot (audioWrong);
+            AudioSource audioSource = GetComponent<AudioSource> ();
+            if (audioSource != null) {
+                audioSource.PlayOneShot (audioWrong);
             }
         }
     }
@@ -237,9 +237,9 @@ public class FlipGameControllerScript : GameMainScript {
         // Released last because the code above still uses both references.
         releaseCardHolders ();
         if (audioCardGone != null) {
-            AudioSource fs = GetComponent<AudioSource> ();
-            if (fs != null) {
-                fs.PlayOneShot (audioCardGone);
+            AudioSource audioSource = GetComponent<AudioSource> ();
+            if (audioSource != null) {
+                audioSource.PlayOneShot (audioCardGone);
             }
         }
     }
