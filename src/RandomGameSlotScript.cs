@@ -59,13 +59,13 @@ public class RandomGameSlotScript : JALVETRAButton {
         UserDataScript.getUserData ().onStartStage ();
         switch (currentGame) {
         case GAME_BALLOON:
-            sceneButton.goStageFromWorldMap (5);
+            sceneButton.goStageFromWorldMap (SceneChangeButton.SCENE_HANGMAN);
             break;
         case GAME_JUMP:
-            sceneButton.goStageFromWorldMap (6);
+            sceneButton.goStageFromWorldMap (SceneChangeButton.SCENE_WORD_GAME);
             break;
         case GAME_MATCH:
-            sceneButton.goStageFromWorldMap (7);
+            sceneButton.goStageFromWorldMap (SceneChangeButton.SCENE_MATCH_GAME);
             break;
 
         }
