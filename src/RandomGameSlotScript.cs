@@ -95,7 +95,7 @@ public class RandomGameSlotScript : JALVETRAButton {
             changeGame ();
             // Auto-stop after 2 s. If the player already stopped the slot, this call lands in STOP
             // and is ignored, so only one game is launched.
-            Invoke ("onButtonPressed", 2f);
+            Invoke ("onButtonPressed", SLOT_TIME_GAP);
         } else {
             gameMap.SendMessage ("onHeartNotEnough");
         }
