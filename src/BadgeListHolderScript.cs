@@ -28,7 +28,7 @@ public class BadgeListHolderScript : MonoBehaviour {
         badges = new List<BadgeScript> ();
         int currentBadge = UserDataScript.getUserData ().getBadgeLevel ();
         for (int i = 0; i < sprites.Length; i++) {
-            GameObject newBadge = (GameObject)GameObject.Instantiate (badgePrefab.gameObject);
+            GameObject newBadge = GameObject.Instantiate (badgePrefab.gameObject);
             newBadge.transform.SetParent(this.transform);
             BadgeScript newBadgeScript = newBadge.GetComponent<BadgeScript> ();
             badges.Add (newBadgeScript);
