@@ -15,8 +15,8 @@ public class CharacterChunk {
 	
 	public override string ToString()
 	{
-		StringBuilder directorySB = new StringBuilder();
-				directorySB.Append(originalCharacter + " - ");
-		return directorySB.ToString();
+		StringBuilder stringBuilder = new StringBuilder();
+				stringBuilder.Append(originalCharacter + " - ");
+		return stringBuilder.ToString();
 	}
 }
