@@ -13,7 +13,7 @@ public class FloorJumpCheckerScript : MonoBehaviour {
 	public void setMode(int modeInput)
 	{
 		mode = modeInput;
-		if(mode == 0 || mode == 2)
+		if(mode == PangPlayerScript.MODE_NORMAL || mode == PangPlayerScript.MODE_GAME_MAP)
 		{
 			GetComponent<CircleCollider2D>().enabled= false;
 			GetComponent<EdgeCollider2D>().enabled = true;
@@ -35,7 +35,7 @@ public class FloorJumpCheckerScript : MonoBehaviour {
 	/// Only mode 1 toggles the circle collider; other modes ignore the call.
 	/// </summary>
 	public void setCollision(bool isOn) {
-		if(mode == 1) {
+		if(mode == PangPlayerScript.MODE_WRITING) {
 			GetComponent<CircleCollider2D>().enabled = isOn;
 		}
 	}
@@ -44,13 +44,13 @@ public class FloorJumpCheckerScript : MonoBehaviour {
 	/// Messages go to the parent, and a missing receiver there is not an error.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D other) {
-		if(mode == 0 || mode == 2)
+		if(mode == PangPlayerScript.MODE_NORMAL || mode == PangPlayerScript.MODE_GAME_MAP)
 		{
 			if(other.CompareTag(GameInfo.TAG_WORD_GAME_FLOOR)||other.CompareTag(GameInfo.TAG_WORD_GAME_WORD_BOX) || other.CompareTag(GameInfo.TAG_SENTENCE_GAME_FLOATING_BLOCK)) {
 				transform.parent.SendMessage(REFRESH_JUMP, SendMessageOptions.DontRequireReceiver);
 			}
 		}
-		else if(mode == 1)
+		else if(mode == PangPlayerScript.MODE_WRITING)
 		{
 			if(other.GetComponent<WritingDotScript>()!=null)
 			{
