@@ -262,8 +262,8 @@ public class PangPlayerScript : TextNonDirectionPressButton {
 		if(canMove()){
 			// Left or right depends only on which half of the world the touch lands in, with x = 0
 			// as the dividing line.
-			Vector3 x=Camera.main.ScreenToWorldPoint(position);
-			Vector2 worldPosition=new Vector2(x.x, x.y);
+			Vector3 worldPoint=Camera.main.ScreenToWorldPoint(position);
+			Vector2 worldPosition=new Vector2(worldPoint.x, worldPoint.y);
 			if(worldPosition.x<0f){
 				isLeftClicked = true;
 			}
