@@ -345,8 +345,8 @@ public class PangPlayerScript : TextNonDirectionPressButton {
 			if(gameMain!=null && !gameMain.isGameFinished()){
 				// onHit returns true when the box held the answer, so stun applies only on a wrong
 				// word.
-				bool isTrue=other.GetComponent<WordBoxScript>().onHit();
-				if(!isTrue){
+				bool isCorrect=other.GetComponent<WordBoxScript>().onHit();
+				if(!isCorrect){
 					stun();
 					playStunSound();
 					playWrongSound();
