@@ -371,9 +371,9 @@ public class PangPlayerScript : TextNonDirectionPressButton {
 	}
 
 	private void createDustAtBlockBottom(Vector2 position){
-		Vector2 gap=position;
-		gap.y-=1;
-		createDust(gap);
+		Vector2 dustPosition=position;
+		dustPosition.y-=1;
+		createDust(dustPosition);
 	}
 
 	private void createDust(Vector2 positionToCreate){
