@@ -377,7 +377,7 @@ public class PangPlayerScript : TextNonDirectionPressButton {
 	}
 
 	private void createDust(Vector2 positionToCreate){
-		GameObject dust=Instantiate(dustObject) as GameObject;
+		GameObject dust=Instantiate(dustObject);
 		dust.transform.position=positionToCreate;
 	}
 
