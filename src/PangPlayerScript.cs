@@ -576,8 +576,8 @@ public class PangPlayerScript : TextNonDirectionPressButton {
 
 	private void onDotCollision(WritingDotScript dot){
 		if(dot.IsWorking()){
-			WritingJamoScript collidedWO=dot.transform.parent.parent.GetComponent<WritingJamoScript>();
-			collidedWO.checkDot(dot);
+			WritingJamoScript writingJamo=dot.transform.parent.parent.GetComponent<WritingJamoScript>();
+			writingJamo.checkDot(dot);
 		}
 	}
 
