@@ -61,7 +61,7 @@ public class PangPlayerScript : TextNonDirectionPressButton {
 	public AudioClip audioStun;
 	public AudioClip audioWrong;
 
-	public int gameMode=0;
+	public int gameMode=MODE_NORMAL;
 
 	private int movementState = MOVEMENT_NONE;
 	private bool isLeftClicked=false;
