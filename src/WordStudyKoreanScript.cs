@@ -38,11 +38,11 @@ public class WordStudyKoreanScript : MonoBehaviour
         }
     }
 
-    private void createKoreanCharacter(char koreanInput, int count)
+    private void createKoreanCharacter(char koreanInput, int offset)
     {
 
         // Each box is shifted right by 0.4 of a gap from its grid slot.
-        TextBox characterText = Instantiate(textPrefab, new Vector3(transform.position.x + count * CHARACTER_GAP + (CHARACTER_GAP * 0.4f), transform.position.y, transform.position.z), Quaternion.identity) as TextBox;
+        TextBox characterText = Instantiate(textPrefab, new Vector3(transform.position.x + offset * CHARACTER_GAP + (CHARACTER_GAP * 0.4f), transform.position.y, transform.position.z), Quaternion.identity) as TextBox;
         characterText.setText(koreanInput.ToString());
         characterText.transform.SetParent(transform);
         texts.Add(characterText);
