@@ -198,20 +198,18 @@ public class HangmanSubjectScript : MonoBehaviour
             // For example, the character at index 3 starts 2 * 3 = 6 units right of the parent.
             position.x += CHARACTER_GAP * this.position;
 
-            Vector3 right = position;
-            // The names do not match the offsets: "topright" is shifted left by 0.2 and "topleft"
-            // right by 0.2. The code places boxes by offset only.
-            Vector3 topright = position + new Vector3(-POSITION_ADJUSTMENT, 0);
-            Vector3 topleft = position + new Vector3(POSITION_ADJUSTMENT, 0);
-            Vector3 bottom = position + new Vector3(JAMO_GAP, 0);
-            Vector3 midbelow = position + new Vector3(0, -JAMO_GAP);
-            Vector3 midbelowRight = position + new Vector3(0, -JAMO_GAP * 2);
-            Vector3 botright = position + new Vector3(-POSITION_ADJUSTMENT, -JAMO_GAP * 2);
-            Vector3 botleft = position + new Vector3(POSITION_ADJUSTMENT, -JAMO_GAP * 2);
+            Vector3 initialPosition = position;
+            Vector3 initialLeft = position + new Vector3(-POSITION_ADJUSTMENT, 0);
+            Vector3 initialRight = position + new Vector3(POSITION_ADJUSTMENT, 0);
+            Vector3 rightVowelPosition = position + new Vector3(JAMO_GAP, 0);
+            Vector3 belowVowelPosition = position + new Vector3(0, -JAMO_GAP);
+            Vector3 finalPosition = position + new Vector3(0, -JAMO_GAP * 2);
+            Vector3 finalLeft = position + new Vector3(-POSITION_ADJUSTMENT, -JAMO_GAP * 2);
+            Vector3 finalRight = position + new Vector3(POSITION_ADJUSTMENT, -JAMO_GAP * 2);
 
-            int position_num_j = 0;
+            int sungPosition = 0;
 
-            int j_bottom = 0;
+            int j_right = 0;
             int j_below = 0;
             int j_below_extended = 0;
 
@@ -221,7 +219,7 @@ public class HangmanSubjectScript : MonoBehaviour
             {
                 instance.addPronunciation(jamoChunk.Matching.Pronunciation);
 
-                switch (position_num_j)
+                switch (sungPosition)
                 {
                     case SUNG_CHO:  // 초성
 
@@ -231,7 +229,7 @@ public class HangmanSubjectScript : MonoBehaviour
                         {
                             case 1:
                                 {
-                                    GameObject head = instance.createTextBox(right, SIZE_NORMAL);
+                                    GameObject head = instance.createTextBox(initialPosition, SIZE_NORMAL);
                                     head.GetComponent<JamoBoxScript>().setJamo(jamoChunk.Matching.MatchingJamos[0]);
 
                                     jamoBoxes.Add(head);
@@ -240,14 +238,14 @@ public class HangmanSubjectScript : MonoBehaviour
 
                             case 2:
                                 {
-                                    GameObject chotop = instance.createTextBox(topright, SIZE_SMALL);
-                                    chotop.GetComponent<JamoBoxScript>().setJamo(jamoChunk.Matching.MatchingJamos[0]);
+                                    GameObject choLeft = instance.createTextBox(initialLeft, SIZE_SMALL);
+                                    choLeft.GetComponent<JamoBoxScript>().setJamo(jamoChunk.Matching.MatchingJamos[0]);
 
-                                    GameObject chobot = instance.createTextBox(topleft, SIZE_SMALL);
-                                    chobot.GetComponent<JamoBoxScript>().setJamo(jamoChunk.Matching.MatchingJamos[1]);
+                                    GameObject choRight = instance.createTextBox(initialRight, SIZE_SMALL);
+                                    choRight.GetComponent<JamoBoxScript>().setJamo(jamoChunk.Matching.MatchingJamos[1]);
 
-                                    jamoBoxes.Add(chotop);
-                                    jamoBoxes.Add(chobot);
+                                    jamoBoxes.Add(choLeft);
+                                    jamoBoxes.Add(choRight);
                                 }
 
                                 break;
@@ -273,7 +271,7 @@ public class HangmanSubjectScript : MonoBehaviour
                                     switch (shape)
                                     {
                                         case JamoMatching.SHAPE_MOUM_HORIZONTAL:
-                                            go = instance.createTextBox(midbelow, SIZE_NORMAL);
+                                            go = instance.createTextBox(belowVowelPosition, SIZE_NORMAL);
                                             j_below_extended++;
                                             break;
 
@@ -281,8 +279,8 @@ public class HangmanSubjectScript : MonoBehaviour
                                             // Each RIGHT vowel already placed pushes the next one
                                             // 0.2 further right. For example, the second one lands
                                             // at JAMO_GAP + 0.2.
-                                            go = instance.createTextBox(bottom + new Vector3(j_bottom * POSITION_ADJUSTMENT, 0), SIZE_NORMAL);
-                                            j_bottom++;
+                                            go = instance.createTextBox(rightVowelPosition + new Vector3(j_right * POSITION_ADJUSTMENT, 0), SIZE_NORMAL);
+                                            j_right++;
                                             break;
                                     }
 
@@ -307,13 +305,13 @@ public class HangmanSubjectScript : MonoBehaviour
                                     switch (shape)
                                     {
                                         case JamoMatching.SHAPE_MOUM_HORIZONTAL:
-                                            go = instance.createTextBox(midbelow, SIZE_NORMAL);
+                                            go = instance.createTextBox(belowVowelPosition, SIZE_NORMAL);
                                             j_below_extended++;
                                             break;
 
                                         case JamoMatching.SHAPE_MOUM_VERTICAL:
-                                            go = instance.createTextBox(bottom + new Vector3(j_bottom * POSITION_ADJUSTMENT, 0), SIZE_NORMAL);
-                                            j_bottom++;
+                                            go = instance.createTextBox(rightVowelPosition + new Vector3(j_right * POSITION_ADJUSTMENT, 0), SIZE_NORMAL);
+                                            j_right++;
                                             break;
                                     }
 
@@ -338,13 +336,13 @@ public class HangmanSubjectScript : MonoBehaviour
                                     switch (shape)
                                     {
                                         case JamoMatching.SHAPE_MOUM_HORIZONTAL:
-                                            go = instance.createTextBox(midbelow, SIZE_NORMAL);
+                                            go = instance.createTextBox(belowVowelPosition, SIZE_NORMAL);
                                             j_below_extended++;
                                             break;
 
                                         case JamoMatching.SHAPE_MOUM_VERTICAL:
-                                            go = instance.createTextBox(bottom + new Vector3(j_bottom * POSITION_ADJUSTMENT, 0), SIZE_NORMAL);
-                                            j_bottom++;
+                                            go = instance.createTextBox(rightVowelPosition + new Vector3(j_right * POSITION_ADJUSTMENT, 0), SIZE_NORMAL);
+                                            j_right++;
                                             break;
 
                                     }
@@ -369,7 +367,7 @@ public class HangmanSubjectScript : MonoBehaviour
                                 {
                                     // The final sits under the syllable. Each RIGHT medial moves
                                     // it 0.2 right and each BELOW medial moves it 0.2 up.
-                                    GameObject jong = instance.createTextBox(midbelowRight + new Vector3(j_bottom * POSITION_ADJUSTMENT, j_below_extended * POSITION_ADJUSTMENT, 0), SIZE_NORMAL);
+                                    GameObject jong = instance.createTextBox(finalPosition + new Vector3(j_right * POSITION_ADJUSTMENT, j_below_extended * POSITION_ADJUSTMENT, 0), SIZE_NORMAL);
                                     jong.GetComponent<JamoBoxScript>().setJamo(jamoChunk.Matching.MatchingJamos[0]);
 
                                     jamoBoxes.Add(jong);
@@ -378,14 +376,14 @@ public class HangmanSubjectScript : MonoBehaviour
 
                             case 2:
                                 {
-                                    GameObject jongTop = instance.createTextBox(botright + new Vector3(j_bottom * POSITION_ADJUSTMENT, j_below_extended * POSITION_ADJUSTMENT, 0), SIZE_SMALL);
-                                    GameObject jongBot = instance.createTextBox(botleft + new Vector3(j_bottom * POSITION_ADJUSTMENT, j_below_extended * POSITION_ADJUSTMENT, 0), SIZE_SMALL);
+                                    GameObject jongLeft = instance.createTextBox(finalLeft + new Vector3(j_right * POSITION_ADJUSTMENT, j_below_extended * POSITION_ADJUSTMENT, 0), SIZE_SMALL);
+                                    GameObject jongRight = instance.createTextBox(finalRight + new Vector3(j_right * POSITION_ADJUSTMENT, j_below_extended * POSITION_ADJUSTMENT, 0), SIZE_SMALL);
 
-                                    jongTop.GetComponent<JamoBoxScript>().setJamo(jamoChunk.Matching.MatchingJamos[0]);
-                                    jamoBoxes.Add(jongTop);
+                                    jongLeft.GetComponent<JamoBoxScript>().setJamo(jamoChunk.Matching.MatchingJamos[0]);
+                                    jamoBoxes.Add(jongLeft);
 
-                                    jongBot.GetComponent<JamoBoxScript>().setJamo(jamoChunk.Matching.MatchingJamos[1]);
-                                    jamoBoxes.Add(jongBot);
+                                    jongRight.GetComponent<JamoBoxScript>().setJamo(jamoChunk.Matching.MatchingJamos[1]);
+                                    jamoBoxes.Add(jongRight);
                                 }
                                 break;
                         }
@@ -396,7 +394,7 @@ public class HangmanSubjectScript : MonoBehaviour
 
 
 
-                position_num_j++;
+                sungPosition++;
             }
         }
 
