@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class GameMapStage : TextNonDirectionPressButton
 {
@@ -24,8 +23,6 @@ public class GameMapStage : TextNonDirectionPressButton
 	public Sprite iconGameJump;
 	int stageNumber;
 	bool isOn;
-
-	static Dictionary<string, int> jz;
 
 		public void setWordStage (Stage stageInput, int stageNumberInput, bool isOnInput)
 		{
