@@ -375,13 +375,13 @@ public class WritingTouchHandler : MonoBehaviour {
     {
         switch (controller.getStudyKind())
         {
-            case (JamoStudyController.STUDY_KIND_CONSONANT):
+            case JamoStudyController.STUDY_KIND_CONSONANT:
                         studyAudioPlayer.playAudio(currentJamoIndex);
                 break;
-            case (JamoStudyController.STUDY_KIND_VOWEL):
+            case JamoStudyController.STUDY_KIND_VOWEL:
                         studyAudioPlayer.playAudio(currentJamoIndex);
                 break;
-            case (JamoStudyController.STUDY_KIND_PATCHIM):
+            case JamoStudyController.STUDY_KIND_PATCHIM:
                 // Batchim stages 22, 24 and 26 play a fixed clip; other stages play by letter
                 // index.
                 switch (WorldData.getInstance().CurrentStageNumberInGameMap)
